@@ -1,0 +1,13 @@
+using v2rayN.Mode;
+
+namespace v2rayN.Controller
+{
+    public class AboutController
+    {
+        public AboutController()
+        { 
+
+        }
+
+    }
+}
