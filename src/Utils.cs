@@ -1,0 +1,84 @@
+using System;
+using System.Configuration;
+using System.IO;
+using Newtonsoft.Json;
+using v2rayN.Controller;
+using v2rayN.Mode;
+
+namespace v2rayN
+{
+    static class Utils
+    {
+        private static readonly object m_LogLock = new object();
+        private static StreamWriterWithTimestamp m_LogWriter = null;
+
+        /// <summary>
+        /// 服务接口地址，基地址来自 App.config 的 ApiUrl
+        /// </summary>
+        public static string GetUrl(string path)
+        {
+            return ConfigurationManager.AppSettings["ApiUrl"].TrimEnd('/') + path;
+        }
+
+        /// <summary>
+        /// 每个请求都带上的设备与登录参数
+        /// </summary>
+        public static string GetRequestArg(string prefix)
+        {
+            UserInfo user = UserInfo.GetInstance();
+            return string.Format("{0}deviceid={1}&token={2}", prefix,
+                Uri.EscapeDataString(user.GetDeviceId()), Uri.EscapeDataString(user.token));
+        }
+
+        /// <summary>
+        /// 程序目录下的文件或目录
+        /// </summary>
+        public static string GetPath(string name)
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name);
+        }
+
+        public static void SaveLog(string msg)
+        {
+            lock (m_LogLock)
+            {
+                if (m_LogWriter == null)
+                {
+                    FileStream stream = new FileStream(GetPath("guiLogs.txt"), FileMode.Append, FileAccess.Write, FileShare.ReadWrite);
+                    m_LogWriter = new StreamWriterWithTimestamp(stream);
+                    m_LogWriter.AutoFlush = true;
+                }
+                m_LogWriter.WriteLine(msg);
+            }
+        }
+
+        /// <summary>
+        /// 读取程序目录下的 JSON 文件，没有或损坏时返回新对象
+        /// </summary>
+        public static T LoadJson<T>(string file) where T : new()
+        {
+            try
+            {
+                string strFile = GetPath(file);
+                if (File.Exists(strFile))
+                {
+                    T obj = JsonConvert.DeserializeObject<T>(File.ReadAllText(strFile));
+                    if (obj != null)
+                    {
+                        return obj;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                SaveLog(ex.Message);
+            }
+            return new T();
+        }
+
+        public static void SaveJson(string file, object obj)
+        {
+            File.WriteAllText(GetPath(file), JsonConvert.SerializeObject(obj, Formatting.Indented));
+        }
+    }
+}
