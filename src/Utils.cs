@@ -38,6 +38,25 @@ namespace v2rayN
             return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name);
         }
 
+        /// <summary>
+        /// 临时目录下的文件（核心配置等），退出时由 ClearTempPath 清理
+        /// </summary>
+        public static string GetTempPath(string name)
+        {
+            string strDir = GetPath("guiTemps");
+            Directory.CreateDirectory(strDir);
+            return Path.Combine(strDir, name);
+        }
+
+        public static void ClearTempPath()
+        {
+            string strDir = GetPath("guiTemps");
+            if (Directory.Exists(strDir))
+            {
+                Directory.Delete(strDir, true);
+            }
+        }
+
         public static void SaveLog(string msg)
         {
             lock (m_LogLock)

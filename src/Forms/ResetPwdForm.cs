@@ -201,7 +201,7 @@ namespace v2rayN.Forms
             {
                 if (nResult == ResultType.Succeed)
                 {
-                    Controller.PanelController.GetInstance().GetServerList(OnServerListEvent);
+                    Controller.ListController.GetInstance().GetServerList(OnServerListEvent);
                 }
                 else
                 {

@@ -20,6 +20,7 @@ namespace v2rayN.Mode
         public static string RequestType_UpdateShopInfo { get { return "UpdateShopInfo"; } }
         public static string RequestType_UpdateNoticeInfo { get { return "UpdateNoticeInfo"; } }
         public static string RequestType_UpdateOrderInfo { get { return "UpdateOrderInfo"; } }
+        public static string RequestType_Connect { get { return "Connect"; } }
         public static string RequestType_RequestFlags { get { return "RequestFlags"; } }
         public static string RequestType_RequestAlipayQrcode { get { return "RequestAlipayQrcode"; } }
         public static string RequestType_RequestWechatpayQrcode { get { return "RequestWechatpayQrcode"; } }

@@ -3,7 +3,8 @@
 // and invite records it keeps in memory and from data.json (servers, config, plans, notices).
 // Verify codes are written to its console and to server.log: it stands in for the SMS and mail
 // gateway too. Orders stay unpaid; only with --test-pay does the test-only path /test/pay exist.
-// Usage: stubserver <port> [--test-pay]   (binds 127.0.0.1:<port>)
+// Usage: stubserver <port> [--node <port>] [--test-pay]   (binds 127.0.0.1:<port>; --node also runs
+// the VPN node stand-in, NodeStandIn.cs, on 127.0.0.1:<node port>)
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -73,7 +74,17 @@ namespace StubServer
                     try
                     {
                         HttpListenerContext context = m_Listener.GetContext();
-                        ThreadPool.QueueUserWorkItem(_ => Handle(context));
+                        ThreadPool.QueueUserWorkItem(_ =>
+                        {
+                            try
+                            {
+                                Handle(context);
+                            }
+                            catch (Exception ex)
+                            {
+                                Console.WriteLine(ex.Message);
+                            }
+                        });
                     }
                     catch (Exception)
                     {
@@ -376,6 +387,14 @@ namespace StubServer
         public static void Main(string[] args)
         {
             ApiServer server = new ApiServer(int.Parse(args[0]), args.Contains("--test-pay"));
+            int node = Array.IndexOf(args, "--node");
+            if (node > 0)
+            {
+                NodeStandIn nodeStandIn = new NodeStandIn(int.Parse(args[node + 1]));
+                nodeStandIn.Restart(new string[0]);
+                server.OnAccountsChanged = nodeStandIn.Restart;
+                AppDomain.CurrentDomain.ProcessExit += (s, e) => nodeStandIn.Stop();
+            }
             server.Start();
             Console.WriteLine("web API stand-in listening on 127.0.0.1:" + args[0]);
             Thread.Sleep(Timeout.Infinite);
