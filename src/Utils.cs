@@ -1,6 +1,8 @@
 using System;
 using System.Configuration;
+using System.Diagnostics;
 using System.IO;
+using Microsoft.Win32;
 using Newtonsoft.Json;
 using v2rayN.Controller;
 using v2rayN.Mode;
@@ -9,6 +11,15 @@ namespace v2rayN
 {
     static class Utils
     {
+        /// <summary>
+        /// 页面布局：左右边距、首行顶部、行宽与行间距
+        /// </summary>
+        public const int orgX = 20;
+        public const int orgY = 45;
+        public const int selectWidth = 400;
+        public const int splitHeight = 20;
+
+        private const string m_RunKey = @"Software\Microsoft\Windows\CurrentVersion\Run";
         private static readonly object m_LogLock = new object();
         private static StreamWriterWithTimestamp m_LogWriter = null;
 
@@ -54,6 +65,56 @@ namespace v2rayN
             if (Directory.Exists(strDir))
             {
                 Directory.Delete(strDir, true);
+            }
+        }
+
+        /// <summary>
+        /// 下载解压到 img 目录的图片
+        /// </summary>
+        public static string GetImgFile(string name)
+        {
+            return Path.Combine(GetPath("img"), name + ".png");
+        }
+
+        /// <summary>
+        /// 交给系统打开网址；Mono 不能直接打开时用 xdg-open
+        /// </summary>
+        public static void OpenBrowser(string url)
+        {
+            try
+            {
+                Process.Start(url);
+            }
+            catch (Exception)
+            {
+                Process.Start("xdg-open", url);
+            }
+        }
+
+        /// <summary>
+        /// 开机启动：当前用户的 Run 项
+        /// </summary>
+        public static void SetAutoRun(bool run)
+        {
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(m_RunKey))
+            {
+                string name = typeof(Utils).Assembly.GetName().Name;
+                if (run)
+                {
+                    key.SetValue(name, "\"" + typeof(Utils).Assembly.Location + "\"");
+                }
+                else
+                {
+                    key.DeleteValue(name, false);
+                }
+            }
+        }
+
+        public static bool IsAutoRun()
+        {
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(m_RunKey))
+            {
+                return key.GetValue(typeof(Utils).Assembly.GetName().Name) != null;
             }
         }
 

@@ -7,7 +7,6 @@ using v2rayN.Mode;
 using v2rayN.View;
 using v2rayN.Tool;
 using v2rayN.Handler;
-using v2rayN.Resx;
 
 namespace v2rayN.Forms {
     public class AreaForm : BaseForm {

@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 using v2rayN.Mode;
-using v2rayN.Base;
 using v2rayN.Handler;
-using v2rayN.Resx;
 
 namespace v2rayN.Forms
 {

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using v2rayN.Mode;
 using v2rayN.View;
-using v2rayN.Resx;
 
 namespace v2rayN.Forms
 {

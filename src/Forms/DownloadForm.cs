@@ -15,7 +15,7 @@ namespace v2rayN.Forms
         /// <summary>
         /// Type shared by all instances; no member of this form reads or assigns it.
         /// </summary>
-        protected static Config config = null;
+        protected static ConInfo config = null;
         public PanelForm m_Parent = null;
         protected static System.Drawing.Icon icon = null;
         protected v2rayN.View.MaskPanel m_WaitingForm = null;

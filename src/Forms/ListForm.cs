@@ -51,6 +51,7 @@ namespace v2rayN.Forms
 
         protected override void OnClosed(EventArgs e)
         {
+            StopPing();
             base.OnClosed(e);
         }
 
@@ -92,6 +93,7 @@ namespace v2rayN.Forms
             // so the checked row starts at the top of the view.
             ScrollList.LayoutContent();
             ScrollList.ListTop = -off;
+            StartPing();
         }
 
         /// <summary>
@@ -137,14 +139,14 @@ namespace v2rayN.Forms
             this.ScrollList.Invoke(new MethodInvoker(() =>
             {
                 this.ScrollList.SuspendLayout();
-                for (int i = 0; i < ServerInfo.GetInstance().Count(); i++)
+                for (int i = 0; i < this.ScrollList.Items.Count; i++)
                 {
                     ListViewChild it = (ListViewChild)this.ScrollList.Items[i];
                     // A delay of zero or below is left unshown. This is the same test OnTimer uses
                     // to decide that a server still needs measuring.
-                    if (ServerInfo.GetInstance().items[i].delay > 0)
+                    if (ServerInfo.GetInstance().items[it.GetIndex()].delay > 0)
                     {
-                        it.UpdateDelay(ServerInfo.GetInstance().items[i].delay);
+                        it.UpdateDelay(ServerInfo.GetInstance().items[it.GetIndex()].delay);
                     }
                 }
                 this.ScrollList.ResumeLayout();

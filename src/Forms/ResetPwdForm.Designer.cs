@@ -1,6 +1,6 @@
 namespace v2rayN.Forms
 {
-	partial class ResetPwdForm : v2rayN.Base.BaseForm
+	partial class ResetPwdForm : BaseForm
 	{
 		/// <summary>
 		/// 必需的设计器变量。

@@ -6,7 +6,7 @@ using v2rayN.Properties;
 
 namespace v2rayN.Forms
 {
-    public partial class ResetPwdForm : v2rayN.Base.BaseForm
+    public partial class ResetPwdForm : BaseForm
     {
         public ResetPwdForm(PanelForm parent)
         {

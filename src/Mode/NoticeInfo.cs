@@ -37,5 +37,10 @@ namespace v2rayN.Mode
         {
             return m_nSelect;
         }
+
+        public void SetSelect(int index)
+        {
+            m_nSelect = index;
+        }
     }
 }

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace v2rayN.Mode
 {
-    class ServerItemInfo
+    public class ServerItemInfo
     {
         public int id;
         public int idx;
@@ -19,7 +19,7 @@ namespace v2rayN.Mode
         public int payload;
     }
 
-    class AreaItemInfo
+    public class AreaItemInfo
     {
         public string areaname = "";
         public int count;

@@ -1,0 +1,7 @@
+namespace v2rayN.Services
+{
+    public enum MessageBoxExIcon
+    {
+        Ok
+    }
+}
