@@ -168,7 +168,7 @@ namespace DSkin.Controls
 
         public DSkinBaseControl()
         {
-            SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint, true);
+            SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.SupportsTransparentBackColor, true);
             DUIControls = new DuiControlCollection(Invalidate);
         }
 
@@ -195,7 +195,7 @@ namespace DSkin.Controls
 
         public DSkinListBox()
         {
-            SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint, true);
+            SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.SupportsTransparentBackColor, true);
             Items = new DuiControlCollection(LayoutContent);
         }
 

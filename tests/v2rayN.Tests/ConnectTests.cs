@@ -15,35 +15,11 @@ namespace v2rayN.Tests
     [Collection("stand-ins")]
     public class ConnectTests : IDisposable
     {
-        private readonly HttpListener m_Page = new HttpListener();
-        private readonly int m_PagePort;
+        private readonly StandIns m_Stand;
 
         public ConnectTests(StandIns stand)
         {
-            // A small loopback page to fetch through the proxy.
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            m_PagePort = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-            m_Page.Prefixes.Add(string.Format("http://127.0.0.1:{0}/", m_PagePort));
-            m_Page.Start();
-            new Thread(() =>
-            {
-                while (m_Page.IsListening)
-                {
-                    try
-                    {
-                        HttpListenerResponse response = m_Page.GetContext().Response;
-                        byte[] body = Encoding.UTF8.GetBytes("page through the node");
-                        response.OutputStream.Write(body, 0, body.Length);
-                        response.Close();
-                    }
-                    catch (Exception)
-                    {
-                    }
-                }
-            }) { IsBackground = true }.Start();
-
+            m_Stand = stand;
             UserInfo.GetInstance().Reset();
             UserInfo.GetInstance().selectindex = 0;
             ConInfo.GetInstance().SetProxy(true);
@@ -54,7 +30,6 @@ namespace v2rayN.Tests
         public void Dispose()
         {
             MainController.GetInstance().Stop();
-            m_Page.Stop();
         }
 
         private static object SystemProxy(string name)
@@ -65,38 +40,13 @@ namespace v2rayN.Tests
             }
         }
 
-        /// <summary>Fetches the page through the HTTP inbound, or through the SOCKS inbound.</summary>
-        private string Fetch(bool socks)
-        {
-            int port = ConInfo.GetInstance().socks5_port + (socks ? 0 : 1);
-            using (TcpClient client = new TcpClient("127.0.0.1", port))
-            {
-                NetworkStream stream = client.GetStream();
-                string target = string.Format("http://127.0.0.1:{0}/", m_PagePort);
-                if (socks)
-                {
-                    byte[] reply = new byte[10];
-                    stream.Write(new byte[] { 5, 1, 0 }, 0, 3);
-                    stream.Read(reply, 0, 2);
-                    stream.Write(new byte[] { 5, 1, 0, 1, 127, 0, 0, 1, (byte)(m_PagePort >> 8), (byte)m_PagePort }, 0, 10);
-                    stream.Read(reply, 0, 10);
-                    Assert.Equal(0, reply[1]);
-                    target = "/";
-                }
-                byte[] request = Encoding.ASCII.GetBytes("GET " + target + " HTTP/1.0\r\nHost: 127.0.0.1\r\n\r\n");
-                stream.Write(request, 0, request.Length);
-                stream.ReadTimeout = 10000;
-                return new StreamReader(stream).ReadToEnd();
-            }
-        }
-
         [Fact]
         public void ConnectCarriesPagesAndTheSystemProxyFollowsTheGlobalSetting()
         {
             Assert.Equal(ResultType.Succeed, StandIns.Call(e => MainController.GetInstance().Start(e)).Item1);
             Assert.Equal(State.Running, MainController.GetInstance().GetState());
-            Assert.Contains("page through the node", Fetch(false));
-            Assert.Contains("page through the node", Fetch(true));
+            Assert.Contains("page through the node", m_Stand.Fetch(false));
+            Assert.Contains("page through the node", m_Stand.Fetch(true));
             Assert.Equal(1, SystemProxy("ProxyEnable"));
             Assert.Equal("127.0.0.1:" + (ConInfo.GetInstance().socks5_port + 1), SystemProxy("ProxyServer"));
 
@@ -104,7 +54,7 @@ namespace v2rayN.Tests
             ConInfo.GetInstance().SetProxy(false);
             PanelController.GetInstance().ChangeSysAgent(true);
             Assert.Equal(0, SystemProxy("ProxyEnable"));
-            Assert.Contains("page through the node", Fetch(false));
+            Assert.Contains("page through the node", m_Stand.Fetch(false));
 
             ConInfo.GetInstance().SetProxy(true);
             PanelController.GetInstance().ChangeSysAgent(true);
@@ -125,7 +75,7 @@ namespace v2rayN.Tests
             string config = File.ReadAllText(Utils.GetTempPath("config.json"));
             Assert.Contains(ServerInfo.GetInstance().GetItem(2).method, config);
             Assert.DoesNotContain(ServerInfo.GetInstance().GetItem(0).method, config);
-            Assert.Contains("page through the node", Fetch(false));
+            Assert.Contains("page through the node", m_Stand.Fetch(false));
         }
 
         [Fact]

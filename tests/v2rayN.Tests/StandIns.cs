@@ -1,6 +1,9 @@
 using System;
 using System.Configuration;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using StubServer;
 using v2rayN.Mode;
@@ -18,6 +21,8 @@ namespace v2rayN.Tests
     {
         public ApiServer Api;
         public NodeStandIn Node;
+        public int PagePort;
+        private readonly HttpListener m_Page = new HttpListener();
 
         public StandIns()
         {
@@ -30,12 +35,62 @@ namespace v2rayN.Tests
             Api = new ApiServer(new Uri(ConfigurationManager.AppSettings["ApiUrl"]).Port, true);
             Api.OnAccountsChanged = Node.Restart;
             Api.Start();
+
+            // A small loopback page to fetch through the proxy.
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            PagePort = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            m_Page.Prefixes.Add(string.Format("http://127.0.0.1:{0}/", PagePort));
+            m_Page.Start();
+            new Thread(() =>
+            {
+                while (m_Page.IsListening)
+                {
+                    try
+                    {
+                        HttpListenerResponse response = m_Page.GetContext().Response;
+                        byte[] body = Encoding.UTF8.GetBytes("page through the node");
+                        response.OutputStream.Write(body, 0, body.Length);
+                        response.Close();
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        /// <summary>Fetches the page through the HTTP inbound, or through the SOCKS inbound.</summary>
+        public string Fetch(bool socks)
+        {
+            int port = ConInfo.GetInstance().socks5_port + (socks ? 0 : 1);
+            using (TcpClient client = new TcpClient("127.0.0.1", port))
+            {
+                NetworkStream stream = client.GetStream();
+                string target = string.Format("http://127.0.0.1:{0}/", PagePort);
+                if (socks)
+                {
+                    byte[] reply = new byte[10];
+                    stream.Write(new byte[] { 5, 1, 0 }, 0, 3);
+                    stream.Read(reply, 0, 2);
+                    stream.Write(new byte[] { 5, 1, 0, 1, 127, 0, 0, 1, (byte)(PagePort >> 8), (byte)PagePort }, 0, 10);
+                    stream.Read(reply, 0, 10);
+                    Assert.Equal(0, reply[1]);
+                    target = "/";
+                }
+                byte[] request = Encoding.ASCII.GetBytes("GET " + target + " HTTP/1.0\r\nHost: 127.0.0.1\r\n\r\n");
+                stream.Write(request, 0, request.Length);
+                stream.ReadTimeout = 10000;
+                return new StreamReader(stream).ReadToEnd();
+            }
         }
 
         public void Dispose()
         {
             Api.Stop();
             Node.Stop();
+            m_Page.Stop();
         }
 
         /// <summary>Runs one controller call and waits for the result it reports.</summary>

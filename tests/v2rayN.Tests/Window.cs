@@ -1,0 +1,111 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using v2rayN.Forms;
+using Xunit;
+
+namespace v2rayN.Tests
+{
+    /// <summary>
+    /// Runs the program's PanelForm on its own UI thread, as Program does, and drives its pages the
+    /// way a person would: raising the clicks their designers wire.
+    /// </summary>
+    public class Window : IDisposable
+    {
+        private readonly Thread m_Thread;
+        public PanelForm Panel;
+
+        public Window()
+        {
+            ManualResetEvent shown = new ManualResetEvent(false);
+            m_Thread = new Thread(() =>
+            {
+                Panel = new PanelForm();
+                Panel.Shown += (s, e) => shown.Set();
+                Application.Run(Panel);
+            });
+            m_Thread.SetApartmentState(ApartmentState.STA);
+            m_Thread.IsBackground = true;
+            m_Thread.Start();
+            Assert.True(shown.WaitOne(20000), "the window did not show");
+        }
+
+        public void Dispose()
+        {
+            Panel.BeginInvoke(new Action(Application.ExitThread));
+            m_Thread.Join(10000);
+        }
+
+        public T Ui<T>(Func<T> func)
+        {
+            return (T)Panel.Invoke(func);
+        }
+
+        public void Ui(Action action)
+        {
+            Panel.Invoke(action);
+        }
+
+        /// <summary>The page in front.</summary>
+        public Form Top()
+        {
+            return Ui(() => Panel.Controls.Count > 0 ? (Form)Panel.Controls[0] : null);
+        }
+
+        /// <summary>Waits until the page in front is a T.</summary>
+        public T WaitFor<T>(int ms = 20000) where T : Form
+        {
+            T page = null;
+            Until(() => (page = Top() as T) != null, ms, "no " + typeof(T).Name + " in front, but " + Top());
+            return page;
+        }
+
+        public void Until(Func<bool> cond, int ms = 20000, string what = "condition")
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!Ui(cond))
+            {
+                Assert.True(watch.ElapsedMilliseconds < ms, "timed out waiting for " + what);
+                Thread.Sleep(100);
+            }
+        }
+
+        /// <summary>A control or field of a page, by its name in the page's code.</summary>
+        public static T Get<T>(object page, string name)
+        {
+            return (T)page.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(page);
+        }
+
+        public void Click(Control control)
+        {
+            Ui(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty }));
+        }
+
+        /// <summary>Clicks row `row` of a list box, where the list box shows it.</summary>
+        public void ClickRow(DSkin.Controls.DSkinListBox list, int row)
+        {
+            Ui(() =>
+            {
+                int y = list.Items[row].Location.Y + list.ListTop + 5;
+                MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, 10, y, 0);
+                typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { e });
+            });
+        }
+
+        /// <summary>Waits for the message dialog, returns its text and closes it.</summary>
+        public string CloseMessage()
+        {
+            MessageBoxForm box = null;
+            Until(() => (box = Application.OpenForms.OfType<MessageBoxForm>().FirstOrDefault()) != null, 20000, "a message");
+            return Ui(() =>
+            {
+                string text = Get<DSkin.Controls.DSkinLabel>(box, "lbMessage").Text;
+                box.DialogResult = DialogResult.OK;
+                return text;
+            });
+        }
+    }
+}
