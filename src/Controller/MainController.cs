@@ -21,8 +21,15 @@ namespace v2rayN.Controller
             return m_Instance;
         }
 
+        /// <summary>
+        /// 连接状态；核心已停止（如退出登录时）即为 Stop
+        /// </summary>
         public State GetState()
         {
+            if (m_State == State.Running && !PanelController.GetInstance().IsStartV2ray())
+            {
+                m_State = State.Stop;
+            }
             return m_State;
         }
 

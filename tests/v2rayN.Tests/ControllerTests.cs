@@ -24,13 +24,6 @@ namespace v2rayN.Tests
             Assert.True(result.Item1 == ResultType.Succeed, result.Item2);
         }
 
-        private void SignUp(string email, string passwd, string invitecode = "")
-        {
-            Ok(StandIns.Call(e => UserInfoController.GetInstance().RegisterEmailVerifyCode(email, e)));
-            string code = m_Stand.Api.Codes[email];
-            Ok(StandIns.Call(e => UserInfoController.GetInstance().RegisterByEmail(email, passwd, code, invitecode, e)));
-        }
-
         [Fact]
         public void AutomaticSignInMakesTheDeviceAGuest()
         {
@@ -98,7 +91,7 @@ namespace v2rayN.Tests
         [Fact]
         public void RegisterWithTheSentCodeThenLogin()
         {
-            SignUp("reg@test.local", "secret1");
+            m_Stand.SignUp("reg@test.local", "secret1");
             Assert.Equal(UserInfo.Logintype.LoginByEmail, UserInfo.GetInstance().logintype);
             string uuid = UserInfo.GetInstance().uuid;
 
@@ -117,7 +110,7 @@ namespace v2rayN.Tests
         [Fact]
         public void LoginWithAWrongPasswordFailsWithTheServicesMessage()
         {
-            SignUp("wrong@test.local", "secret1");
+            m_Stand.SignUp("wrong@test.local", "secret1");
             UserInfo.GetInstance().Reset();
             Tuple<ResultType, string> result = StandIns.Call(e => UserInfoController.GetInstance().LoginByEmail("wrong@test.local", "secret2", e));
             Assert.Equal(ResultType.Failed, result.Item1);
@@ -128,7 +121,7 @@ namespace v2rayN.Tests
         [Fact]
         public void ResetPasswordThenLoginWithTheNewOne()
         {
-            SignUp("reset@test.local", "secret1");
+            m_Stand.SignUp("reset@test.local", "secret1");
             UserInfo.GetInstance().Reset();
             Ok(StandIns.Call(e => UserInfoController.GetInstance().EmailResetPwdVerifyCode("reset@test.local", e)));
             string code = m_Stand.Api.Codes["reset@test.local"];
@@ -142,12 +135,12 @@ namespace v2rayN.Tests
         [Fact]
         public void InviteRecordsListTheInvitedAccounts()
         {
-            SignUp("inviter@test.local", "secret1");
+            m_Stand.SignUp("inviter@test.local", "secret1");
             string invitecode = UserInfo.GetInstance().invitecode;
             Ok(StandIns.Call(e => GiftController.GetInstance().GetGiftInfo(e)));
             Assert.Equal(0, GiftInfo.GetInstance().Count());
 
-            SignUp("invited@test.local", "secret1", invitecode);
+            m_Stand.SignUp("invited@test.local", "secret1", invitecode);
             Ok(StandIns.Call(e => UserInfoController.GetInstance().LoginByEmail("inviter@test.local", "secret1", e)));
             Ok(StandIns.Call(e => GiftController.GetInstance().GetGiftInfo(e)));
             Assert.Equal(1, GiftInfo.GetInstance().Count());
@@ -157,7 +150,7 @@ namespace v2rayN.Tests
         [Fact]
         public void PaymentStaysUnpaidUntilTheTestPaysThenUpdatesTheUser()
         {
-            SignUp("buyer@test.local", "secret1");
+            m_Stand.SignUp("buyer@test.local", "secret1");
             Ok(StandIns.Call(e => OrderController.GetInstance().GetOrderInfo(e)));
             Assert.Equal(0, OrderInfo.GetInstance().Count());
 
@@ -179,10 +172,7 @@ namespace v2rayN.Tests
             Assert.False(paid.WaitOne(1500));
             Assert.Equal(0, UserInfo.GetInstance().userclass);
 
-            using (WebClient client = new WebClient())
-            {
-                client.UploadString(ConfigurationManager.AppSettings["ApiUrl"] + "/test/pay", "tradeno=" + qrcode.Item2);
-            }
+            StandIns.PayAsTest(qrcode.Item2);
             BuyController.GetInstance().GetPayResult(qrcode.Item2, onPaid);
             Assert.True(paid.WaitOne(15000));
             EventObserver.GetInstance().Remove(onPaid);

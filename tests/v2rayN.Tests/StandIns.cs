@@ -93,6 +93,23 @@ namespace v2rayN.Tests
             m_Page.Stop();
         }
 
+        /// <summary>Registers and signs in an account by email, with the code the stand-in sent.</summary>
+        public void SignUp(string email, string passwd, string invitecode = "")
+        {
+            Assert.Equal(ResultType.Succeed, Call(e => Controller.UserInfoController.GetInstance().RegisterEmailVerifyCode(email, e)).Item1);
+            string code = Api.Codes[email];
+            Assert.Equal(ResultType.Succeed, Call(e => Controller.UserInfoController.GetInstance().RegisterByEmail(email, passwd, code, invitecode, e)).Item1);
+        }
+
+        /// <summary>The test's own call that marks an order paid.</summary>
+        public static void PayAsTest(string tradeno)
+        {
+            using (WebClient client = new WebClient())
+            {
+                client.UploadString(ConfigurationManager.AppSettings["ApiUrl"] + "/test/pay", "tradeno=" + tradeno);
+            }
+        }
+
         /// <summary>Runs one controller call and waits for the result it reports.</summary>
         public static Tuple<ResultType, string> Call(Action<Action<ResultType, string>> request)
         {

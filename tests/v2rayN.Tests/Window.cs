@@ -79,27 +79,33 @@ namespace v2rayN.Tests
             return (T)page.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(page);
         }
 
+        /// <summary>Clicks a control; it returns at once, since a click may open a modal dialog.</summary>
         public void Click(Control control)
         {
-            Ui(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty }));
+            Panel.BeginInvoke(new Action(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty })));
+        }
+
+        public void Type(Control box, string text)
+        {
+            Ui(() => box.Text = text);
         }
 
         /// <summary>Clicks row `row` of a list box, where the list box shows it.</summary>
         public void ClickRow(DSkin.Controls.DSkinListBox list, int row)
         {
-            Ui(() =>
+            Panel.BeginInvoke(new Action(() =>
             {
                 int y = list.Items[row].Location.Y + list.ListTop + 5;
                 MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, 10, y, 0);
                 typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { e });
-            });
+            }));
         }
 
         /// <summary>Waits for the message dialog, returns its text and closes it.</summary>
         public string CloseMessage()
         {
             MessageBoxForm box = null;
-            Until(() => (box = Application.OpenForms.OfType<MessageBoxForm>().FirstOrDefault()) != null, 20000, "a message");
+            Until(() => (box = Application.OpenForms.OfType<MessageBoxForm>().FirstOrDefault(f => f.Visible)) != null, 20000, "a message");
             return Ui(() =>
             {
                 string text = Get<DSkin.Controls.DSkinLabel>(box, "lbMessage").Text;

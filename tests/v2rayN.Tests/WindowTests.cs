@@ -78,7 +78,7 @@ namespace v2rayN.Tests
                 window.Until(() => Window.Get<DSkin.Controls.DSkinLabel>(main, "lbState").Text == "已连接");
 
                 window.Click(Window.Get<DSkin.Controls.DSkinButton>(main, "btnConnect"));
-                Assert.Equal(State.Stop, MainController.GetInstance().GetState());
+                window.Until(() => MainController.GetInstance().GetState() == State.Stop);
             }
         }
 
