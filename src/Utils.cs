@@ -128,7 +128,7 @@ namespace v2rayN
                     m_LogWriter = new StreamWriterWithTimestamp(stream);
                     m_LogWriter.AutoFlush = true;
                 }
-                m_LogWriter.WriteLine(msg);
+                m_LogWriter.Write(msg + Environment.NewLine);
             }
         }
 

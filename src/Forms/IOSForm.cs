@@ -47,20 +47,18 @@ namespace v2rayN.Forms
             }
             else
             {
-                // When the image file is absent, configuration is loaded and its result goes to
-                // OnLoginEvent.
+                // When the image file is absent, appstore.zip is downloaded and unpacked, and its
+                // result goes to OnLoginEvent.
                 LoadingController.GetInstance().LoadConfig(OnLoginEvent);
             }
         }
 
         private void OnLoginEvent(ResultType eResult, string strMsg)
         {
-            if (eResult == ResultType.Succeed)
+            // A download shows the image on the UI thread; a failed one stops here.
+            if (eResult == ResultType.Succeed && !this.IsDisposed)
             {
-            }
-            else
-            {
-                FormLoad(null, null);
+                this.Invoke(new Action(() => FormLoad(null, null)));
             }
         }
 

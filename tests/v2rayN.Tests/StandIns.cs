@@ -24,8 +24,19 @@ namespace v2rayN.Tests
         public int PagePort;
         private readonly HttpListener m_Page = new HttpListener();
 
+        public string OpenedLog;
+
         public StandIns()
         {
+            // The browser: stubs/bin/xdg-open logs each URL it is given.
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(root, "stubs", "bin")))
+            {
+                root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+            }
+            Environment.SetEnvironmentVariable("PATH", Path.Combine(root, "stubs", "bin") + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+            OpenedLog = Utils.GetPath("xdg-open.log");
+            Environment.SetEnvironmentVariable("XDG_OPEN_LOG", OpenedLog);
             foreach (string file in Directory.GetFiles(Utils.GetPath(""), "gui*.json"))
             {
                 File.Delete(file);
@@ -64,6 +75,21 @@ namespace v2rayN.Tests
         /// <summary>Fetches the page through the HTTP inbound, or through the SOCKS inbound.</summary>
         public string Fetch(bool socks)
         {
+            // A connection the node drops while it restarts for a new account is tried again.
+            for (int attempt = 1; ; attempt++)
+            {
+                try
+                {
+                    return FetchOnce(socks);
+                }
+                catch (IOException) when (attempt < 3)
+                {
+                }
+            }
+        }
+
+        private string FetchOnce(bool socks)
+        {
             int port = ConInfo.GetInstance().socks5_port + (socks ? 0 : 1);
             using (TcpClient client = new TcpClient("127.0.0.1", port))
             {
@@ -81,7 +107,7 @@ namespace v2rayN.Tests
                 }
                 byte[] request = Encoding.ASCII.GetBytes("GET " + target + " HTTP/1.0\r\nHost: 127.0.0.1\r\n\r\n");
                 stream.Write(request, 0, request.Length);
-                stream.ReadTimeout = 10000;
+                stream.ReadTimeout = 5000;
                 return new StreamReader(stream).ReadToEnd();
             }
         }

@@ -15,28 +15,54 @@ namespace v2rayN.Tests
     /// </summary>
     public class Window : IDisposable
     {
-        private readonly Thread m_Thread;
+        private static Control m_Pump;
         public PanelForm Panel;
+
+        /// <summary>One UI thread for the whole run, with a message loop as Program's.</summary>
+        private static Control Pump()
+        {
+            if (m_Pump == null)
+            {
+                ManualResetEvent ready = new ManualResetEvent(false);
+                Thread thread = new Thread(() =>
+                {
+                    m_Pump = new Control();
+                    m_Pump.CreateControl();
+                    ready.Set();
+                    Application.Run();
+                });
+                thread.SetApartmentState(ApartmentState.STA);
+                thread.IsBackground = true;
+                thread.Start();
+                ready.WaitOne();
+            }
+            return m_Pump;
+        }
 
         public Window()
         {
             ManualResetEvent shown = new ManualResetEvent(false);
-            m_Thread = new Thread(() =>
+            Pump().Invoke(new Action(() =>
             {
                 Panel = new PanelForm();
                 Panel.Shown += (s, e) => shown.Set();
-                Application.Run(Panel);
-            });
-            m_Thread.SetApartmentState(ApartmentState.STA);
-            m_Thread.IsBackground = true;
-            m_Thread.Start();
+                Panel.Show();
+            }));
             Assert.True(shown.WaitOne(20000), "the window did not show");
         }
 
         public void Dispose()
         {
-            Panel.BeginInvoke(new Action(Application.ExitThread));
-            m_Thread.Join(10000);
+            // Pages are closed as the program closes them, so none stays registered for results.
+            Panel.Invoke(new Action(() =>
+            {
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    dialog.Dispose();
+                }
+                Panel.RemoveAll();
+                Panel.Dispose();
+            }));
         }
 
         public T Ui<T>(Func<T> func)
