@@ -129,7 +129,7 @@ namespace v2rayN.Forms
         /// <param name="delay"></param>
         private void UpdateDelay(int index, long delay)
         {
-            if (this.IsDisposed || index >= this.ScrollList.Items.Count)
+            if (this.IsDisposed)
             {
                 return;
             }

@@ -17,11 +17,7 @@ namespace v2rayN.Tests
         public AccountPagesTests(StandIns stand)
         {
             m_Stand = stand;
-            MainController.GetInstance().Stop();
-            UserInfo.GetInstance().Reset();
-            UserInfo.GetInstance().selectindex = 0;
-            VersionInfo.GetInstance().Update("2.0.0");
-            VersionInfo.GetInstance().read = true;
+            stand.NewGuestWindowState();
         }
 
         private static T Get<T>(object page, string name)

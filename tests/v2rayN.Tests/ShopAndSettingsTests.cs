@@ -21,11 +21,7 @@ namespace v2rayN.Tests
         public ShopAndSettingsTests(StandIns stand)
         {
             m_Stand = stand;
-            MainController.GetInstance().Stop();
-            UserInfo.GetInstance().Reset();
-            UserInfo.GetInstance().selectindex = 0;
-            VersionInfo.GetInstance().Update("2.0.0");
-            VersionInfo.GetInstance().read = true;
+            stand.NewGuestWindowState();
             ConInfo.GetInstance().forceupdate = false;
             ConInfo.GetInstance().SetProxy(true);
         }

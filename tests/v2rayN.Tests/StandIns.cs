@@ -119,6 +119,19 @@ namespace v2rayN.Tests
             m_Page.Stop();
         }
 
+        /// <summary>
+        /// Before a window test: not connected, the device a guest again, the first route, and
+        /// the service's version already read, so no update dialog comes up unasked.
+        /// </summary>
+        public void NewGuestWindowState()
+        {
+            Controller.MainController.GetInstance().Stop();
+            UserInfo.GetInstance().Reset();
+            UserInfo.GetInstance().selectindex = 0;
+            VersionInfo.GetInstance().Update("2.0.0");
+            VersionInfo.GetInstance().read = true;
+        }
+
         /// <summary>Registers and signs in an account by email, with the code the stand-in sent.</summary>
         public void SignUp(string email, string passwd, string invitecode = "")
         {

@@ -15,11 +15,7 @@ namespace v2rayN.Tests
         public WindowTests(StandIns stand)
         {
             m_Stand = stand;
-            MainController.GetInstance().Stop();
-            UserInfo.GetInstance().Reset();
-            UserInfo.GetInstance().selectindex = 0;
-            VersionInfo.GetInstance().Update("2.0.0");
-            VersionInfo.GetInstance().read = true;
+            stand.NewGuestWindowState();
         }
 
         /// <summary>Starts as a new device and waits for the main page.</summary>
@@ -88,6 +84,7 @@ namespace v2rayN.Tests
             using (Window window = StartToMain())
             {
                 MainForm main = window.WaitFor<MainForm>();
+                ServerInfo.GetInstance().GetItems().ForEach(item => item.delay = 0);
                 window.Click(Window.Get<DSkin.Controls.DSkinButton>(main, "btnConnect"));
                 window.Until(() => MainController.GetInstance().GetState() == State.Running);
 
@@ -97,8 +94,12 @@ namespace v2rayN.Tests
                 int jp = window.Ui(() => areas.Items.Cast<View.ListViewArea>().ToList().FindIndex(row => row.GetAreaName() == "日本"));
                 window.ClickRow(areas, jp);
 
+                // The route picker measures each route and shows its delay on its row.
                 ListForm list = window.WaitFor<ListForm>();
-                window.ClickRow(Window.Get<DSkin.Controls.DSkinListBox>(list, "ScrollList"), 0);
+                DSkin.Controls.DSkinListBox routes = Window.Get<DSkin.Controls.DSkinListBox>(list, "ScrollList");
+                window.Until(() => routes.Items.Cast<View.ListViewChild>().All(row => Window.Get<long>(row, "m_nDelay") > 0));
+                Assert.True(ServerInfo.GetInstance().GetItems().All(item => item.delay > 0));
+                window.ClickRow(routes, 0);
                 window.WaitFor<MainForm>();
                 Assert.Equal(2, UserInfo.GetInstance().selectindex);
                 window.Until(() => MainController.GetInstance().GetState() == State.Running
