@@ -88,38 +88,35 @@ namespace DSkin.Controls
     /// <summary>A text box that shows WaterText while it is empty.</summary>
     public class DSkinTextBox : TextBox
     {
-        private readonly Label m_Water = new Label { ForeColor = Color.Gray, BackColor = Color.Transparent, AutoSize = false };
+        private const int WM_PAINT = 0x000F;
+        private string m_WaterText = "";
 
         public bool BitmapCache { get; set; }
         public Color BorderColor { get; set; }
         public Color FocusedBorderColor { get; set; }
         public Color HoverBorderColor { get; set; }
         public Color TransparencyKey { get; set; }
-        public Font WaterFont { get { return m_Water.Font; } set { m_Water.Font = value; } }
-        public string WaterText { get { return m_Water.Text; } set { m_Water.Text = value; UpdateWater(); } }
-        public Point WaterTextOffset { get { return m_Water.Location; } set { m_Water.Location = value; } }
-
-        public DSkinTextBox()
-        {
-            m_Water.Click += (sender, e) => Focus();
-            Controls.Add(m_Water);
-        }
+        public Font WaterFont { get; set; }
+        public string WaterText { get { return m_WaterText; } set { m_WaterText = value ?? ""; Invalidate(); } }
+        public Point WaterTextOffset { get; set; }
 
         protected override void OnTextChanged(EventArgs e)
         {
             base.OnTextChanged(e);
-            UpdateWater();
+            Invalidate();
         }
 
-        protected override void OnSizeChanged(EventArgs e)
+        /// <summary>The box draws itself, then the watermark over it while it has no text.</summary>
+        protected override void WndProc(ref Message m)
         {
-            base.OnSizeChanged(e);
-            m_Water.Size = ClientSize;
-        }
-
-        private void UpdateWater()
-        {
-            m_Water.Visible = Text.Length == 0 && WaterText.Length > 0;
+            base.WndProc(ref m);
+            if (m.Msg == WM_PAINT && Text.Length == 0 && m_WaterText.Length > 0)
+            {
+                using (Graphics g = CreateGraphics())
+                {
+                    TextRenderer.DrawText(g, m_WaterText, WaterFont ?? Font, new Point(WaterTextOffset.X + 1, WaterTextOffset.Y), Color.Gray);
+                }
+            }
         }
     }
 
