@@ -26,7 +26,10 @@ namespace v2rayN.Controller
         /// </summary>
         public void Update(Action<ResultType, string> aEvent = null)
         {
-            Send(EventObserver.RequestType_UpdateUserInfo, "/user/update", "", aEvent);
+            // A reply that comes after the account changed (login, register, logout) is not applied.
+            string token = UserInfo.GetInstance().token;
+            Send(EventObserver.RequestType_UpdateUserInfo, "/user/update", "", aEvent,
+                (sender, requesttype, e) => OnEventHandle(requesttype, e, token == UserInfo.GetInstance().token));
         }
 
         public void LoginByEmail(string email, string passwd, Action<ResultType, string> aEvent = null)
@@ -84,13 +87,14 @@ namespace v2rayN.Controller
             return string.Format("{0}={1}&", name, Uri.EscapeDataString(value ?? ""));
         }
 
-        private void Send(string requesttype, string path, string args, Action<ResultType, string> aEvent)
+        private void Send(string requesttype, string path, string args, Action<ResultType, string> aEvent, UploadStringCompletedEventHandler2 handler = null)
         {
             EventObserver.GetInstance().Add(requesttype, aEvent);
-            HttpClient.GetInstance().SendString(requesttype, Utils.GetUrl(path), args + Utils.GetRequestArg(""), OnEventHandle);
+            HttpClient.GetInstance().SendString(requesttype, Utils.GetUrl(path), args + Utils.GetRequestArg(""),
+                handler ?? ((sender, type, e) => OnEventHandle(type, e, true)));
         }
 
-        private void OnEventHandle(object sender, string requesttype, UploadStringCompletedEventArgs2 e)
+        private void OnEventHandle(string requesttype, UploadStringCompletedEventArgs2 e, bool apply)
         {
             try
             {
@@ -98,7 +102,7 @@ namespace v2rayN.Controller
 
                 if (1 == Convert.ToInt16(o["ret"].ToString()))
                 {
-                    if (o["data"] != null)
+                    if (apply && o["data"] != null)
                     {
                         SetUserInfo((JObject)o["data"]);
                     }

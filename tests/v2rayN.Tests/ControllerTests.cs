@@ -36,6 +36,14 @@ namespace v2rayN.Tests
             UserInfo.GetInstance().Reset();
             Ok(StandIns.Call(e => UserInfoController.GetInstance().Update(e)));
             Assert.Equal(uuid, UserInfo.GetInstance().uuid);
+
+            // A refresh that returns after another sign-in does not bring the guest back.
+            Ok(StandIns.Call(e =>
+            {
+                UserInfoController.GetInstance().Update(e);
+                UserInfo.GetInstance().token = "signed-in-meanwhile";
+            }));
+            Assert.Equal("signed-in-meanwhile", UserInfo.GetInstance().token);
         }
 
         [Fact]
