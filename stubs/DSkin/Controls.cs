@@ -21,21 +21,12 @@ namespace DSkin.Controls
 
     public class DSkinPictureBox : PictureBox
     {
-        /// <summary>The frames of the picture; the first is shown while no Image is set.</summary>
+        /// <summary>The frames of the picture; the pages set its first frame as Image too.</summary>
         public Image[] Images { get; set; }
 
         public DSkinPictureBox()
         {
             BackColor = Color.Transparent;
-        }
-
-        protected override void OnPaint(PaintEventArgs pe)
-        {
-            if (Image == null && Images != null && Images.Length > 0)
-            {
-                pe.Graphics.DrawImage(Images[0], 0, 0);
-            }
-            base.OnPaint(pe);
         }
     }
 
