@@ -107,6 +107,7 @@ namespace v2rayN.Forms
             this.lbTitle.Location = new System.Drawing.Point(120, 5);
             this.lbTitle.Name = "lbTitle";
             this.lbTitle.TabIndex = 1;
+            this.lbInfo.AutoSize = false;
             this.lbInfo.Font = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.lbInfo.ForeColor = System.Drawing.Color.White;
             this.lbInfo.Location = new System.Drawing.Point(20, 45);

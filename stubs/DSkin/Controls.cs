@@ -11,6 +11,7 @@ namespace DSkin.Controls
     {
         public DSkinLabel()
         {
+            AutoSize = true;
             BackColor = Color.Transparent;
         }
     }
@@ -158,6 +159,7 @@ namespace DSkin.Controls
         {
             SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.SupportsTransparentBackColor, true);
             DUIControls = new DuiControlCollection(Invalidate);
+            BackColor = Color.Transparent;
         }
 
         protected override void OnPaint(PaintEventArgs e)
