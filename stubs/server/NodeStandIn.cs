@@ -1,6 +1,7 @@
 // STAND-IN: a VPN node, for running and testing the client here. It is Debian's v2ray run as a
-// vmess server on 127.0.0.1:<port>, accepting the uuids of the accounts that the web API stand-in
-// has made; the web API stand-in restarts it with the new list whenever it makes an account.
+// vmess server on <port> of two loopback addresses: the free routes' 127.0.0.1 accepts the uuids of
+// all accounts that the web API stand-in has made, the VIP routes' 127.0.0.2 only those whose VIP
+// class is in force. The web API stand-in restarts it with the new lists whenever they change.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -22,7 +23,7 @@ namespace StubServer
             m_Port = port;
         }
 
-        public void Restart(IEnumerable<string> uuids)
+        public void Restart(IEnumerable<string> uuids, IEnumerable<string> vipUuids)
         {
             lock (this)
             {
@@ -30,16 +31,7 @@ namespace StubServer
                 JObject config = new JObject
                 {
                     ["log"] = new JObject { ["loglevel"] = "warning" },
-                    ["inbounds"] = new JArray
-                    {
-                        new JObject
-                        {
-                            ["listen"] = "127.0.0.1",
-                            ["port"] = m_Port,
-                            ["protocol"] = "vmess",
-                            ["settings"] = new JObject { ["clients"] = new JArray(uuids.Select(id => new JObject { ["id"] = id, ["alterId"] = 0 })) }
-                        }
-                    },
+                    ["inbounds"] = new JArray { Inbound("127.0.0.1", uuids), Inbound("127.0.0.2", vipUuids) },
                     ["outbounds"] = new JArray { new JObject { ["protocol"] = "freedom" } }
                 };
                 File.WriteAllText(m_File, config.ToString());
@@ -62,6 +54,17 @@ namespace StubServer
                 m_Process.BeginErrorReadLine();
                 started.WaitOne(10000);
             }
+        }
+
+        private JObject Inbound(string listen, IEnumerable<string> uuids)
+        {
+            return new JObject
+            {
+                ["listen"] = listen,
+                ["port"] = m_Port,
+                ["protocol"] = "vmess",
+                ["settings"] = new JObject { ["clients"] = new JArray(uuids.Select(id => new JObject { ["id"] = id, ["alterId"] = 0 })) }
+            };
         }
 
         public void Stop()

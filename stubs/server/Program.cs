@@ -3,8 +3,9 @@
 // and invite records it keeps in memory and from data.json (servers, config, plans, notices).
 // Verify codes are written to its console and to server.log: it stands in for the SMS and mail
 // gateway too. Orders stay unpaid; only with --test-pay does the test-only path /test/pay exist.
+// A class answers 0 once it has expired, and a pay result answers only the order's own account.
 // Usage: stubserver <port> [--node <port>] [--test-pay]   (binds 127.0.0.1:<port>; --node also runs
-// the VPN node stand-in, NodeStandIn.cs, on 127.0.0.1:<node port>)
+// the VPN node stand-in, NodeStandIn.cs, on <node port> of 127.0.0.1 and 127.0.0.2)
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -54,8 +55,11 @@ namespace StubServer
         /// <summary>Verify codes sent, by email address or phone number.</summary>
         public readonly Dictionary<string, string> Codes = new Dictionary<string, string>();
 
-        /// <summary>Called with every account's uuid whenever an account is made.</summary>
-        public Action<IEnumerable<string>> OnAccountsChanged;
+        /// <summary>
+        /// Called with every account's uuid, and with those of the accounts whose VIP class is in
+        /// force, whenever an account is made or a test pays.
+        /// </summary>
+        public Action<IEnumerable<string>, IEnumerable<string>> OnAccountsChanged;
 
         public ApiServer(int port, bool testPay)
         {
@@ -285,7 +289,7 @@ namespace StubServer
                 case "/user/alipayresult":
                 case "/user/wechatpayresult":
                     order = m_Orders.FirstOrDefault(o => o.tradeno == Get(args, "tradeno"));
-                    if (order == null || !order.paid)
+                    if (order == null || !order.paid || order.owner != user)
                     {
                         return new JObject { ["ret"] = 1, ["result"] = 0, ["msg"] = "未支付" };
                     }
@@ -305,6 +309,7 @@ namespace StubServer
                     order.owner.classexpire = from.AddMonths((int)order.plan["month"]);
                     order.owner.userclass = 1;
                     Log("order paid by a test: " + order.tradeno);
+                    AccountsChanged();
                     return Ok("");
             }
             return null;
@@ -332,11 +337,27 @@ namespace StubServer
                 invitecode = m_Random.Next(10000000, 100000000).ToString()
             };
             m_Accounts.Add(user);
+            AccountsChanged();
+            return user;
+        }
+
+        private void AccountsChanged()
+        {
             if (OnAccountsChanged != null)
             {
-                OnAccountsChanged(m_Accounts.Select(a => a.uuid).ToList());
+                OnAccountsChanged(m_Accounts.Select(a => a.uuid).ToList(), m_Accounts.Where(a => UserClass(a) > 0).Select(a => a.uuid).ToList());
             }
-            return user;
+        }
+
+        private static bool Expired(Account user)
+        {
+            return user.classexpire.HasValue && user.classexpire < DateTime.Now;
+        }
+
+        /// <summary>The account's class while it is in force; an expired class is 0.</summary>
+        private static int UserClass(Account user)
+        {
+            return Expired(user) ? 0 : user.userclass;
         }
 
         private string NewToken()
@@ -358,10 +379,10 @@ namespace StubServer
                 ["account"] = user.account,
                 ["token"] = user.token,
                 ["uuid"] = user.uuid,
-                ["class"] = user.userclass,
+                ["class"] = UserClass(user),
                 ["vip_expire"] = expire,
                 ["class_expire"] = expire,
-                ["expire"] = user.classexpire.HasValue && user.classexpire < DateTime.Now,
+                ["expire"] = Expired(user),
                 ["invitecode"] = user.logintype > 0 ? user.invitecode : "",
                 ["inviteday"] = (int)m_Data["inviteday"]
             };
@@ -391,7 +412,7 @@ namespace StubServer
             if (node > 0)
             {
                 NodeStandIn nodeStandIn = new NodeStandIn(int.Parse(args[node + 1]));
-                nodeStandIn.Restart(new string[0]);
+                nodeStandIn.Restart(new string[0], new string[0]);
                 server.OnAccountsChanged = nodeStandIn.Restart;
                 AppDomain.CurrentDomain.ProcessExit += (s, e) => nodeStandIn.Stop();
             }

@@ -42,7 +42,7 @@ namespace v2rayN.Tests
                 File.Delete(file);
             }
             Node = new NodeStandIn(int.Parse(ConfigurationManager.AppSettings["NodePort"]));
-            Node.Restart(new string[0]);
+            Node.Restart(new string[0], new string[0]);
             Api = new ApiServer(new Uri(ConfigurationManager.AppSettings["ApiUrl"]).Port, true);
             Api.OnAccountsChanged = Node.Restart;
             Api.Start();
