@@ -12,7 +12,6 @@ namespace v2rayN.Forms
     /// </summary>
     public class UpdateForm : BaseForm
     {
-        private PanelForm m_Parent;
         private bool m_bForce;
         private DSkin.Controls.DSkinPictureBox imgTitle;
         private DSkin.Controls.DSkinLabel lbTitle;
@@ -23,7 +22,6 @@ namespace v2rayN.Forms
 
         public UpdateForm(PanelForm parent, bool force)
         {
-            m_Parent = parent;
             m_bForce = force;
             InitializeComponent();
             base.Radius = 20;

@@ -94,7 +94,6 @@ namespace DSkin.DirectUI
         public string Name { get; set; }
         public int TabIndex { get; set; }
         public DuiControlCollection Controls { get; }
-        public event MouseEventHandler MouseClick;
 
         public virtual string Text
         {
@@ -130,7 +129,6 @@ namespace DSkin.DirectUI
 
         protected virtual void OnMouseClick(MouseEventArgs e)
         {
-            MouseClick?.Invoke(this, e);
         }
     }
 

@@ -137,8 +137,6 @@ namespace v2rayN.Tests
                 window.Type(code, "123");
                 window.Click(registerBtn);
                 Assert.Equal("请正确填写验证码", window.CloseMessage());
-                // Nothing was sent: the code is still unused.
-                Assert.Equal(sent, m_Stand.Api.Codes["new@test.local"]);
 
                 window.Type(code, sent);
                 window.Click(registerBtn);

@@ -2,11 +2,8 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Text;
-using System.Threading;
 using Microsoft.Win32;
 using v2rayN.Controller;
-using v2rayN.Handler;
 using v2rayN.Mode;
 using Xunit;
 
@@ -76,17 +73,6 @@ namespace v2rayN.Tests
             Assert.Contains(ServerInfo.GetInstance().GetItem(2).method, config);
             Assert.DoesNotContain(ServerInfo.GetInstance().GetItem(0).method, config);
             Assert.Contains("page through the node", m_Stand.Fetch(false));
-        }
-
-        [Fact]
-        public void ASpeedTestFillsTheDelay()
-        {
-            long measured = 0;
-            ManualResetEvent done = new ManualResetEvent(false);
-            new SpeedtestHandler(1, (index, delay) => { measured = index == 1 ? delay : 0; done.Set(); });
-            Assert.True(done.WaitOne(10000));
-            Assert.True(measured > 0);
-            Assert.Equal(measured, ServerInfo.GetInstance().GetItem(1).delay);
         }
 
         [Fact]

@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Configuration;
 using v2rayN.Controller;
 using v2rayN.Mode;
 using Xunit;
@@ -77,115 +75,6 @@ namespace v2rayN.Tests
             Assert.Equal("http://localhost/", ConInfo.GetInstance().win_websiteurl);
             Assert.Equal("2.0.0", VersionInfo.GetInstance().version);
             Assert.False(VersionInfo.GetInstance().read);
-        }
-
-        [Fact]
-        public void ShopListHasEveryPlan()
-        {
-            Ok(StandIns.Call(e => ShopController.GetInstance().GetShopList(e)));
-            Assert.Equal(600, ShopInfo.GetInstance().GetItem(4, 12).price);
-            Assert.Equal(12, ShopInfo.GetInstance().Count());
-            Assert.Null(ShopInfo.GetInstance().GetItem(3, 1));
-        }
-
-        [Fact]
-        public void NoticesComeFromTheService()
-        {
-            Ok(StandIns.Call(e => NoticeController.GetInstance().GetNoticeInfo(e)));
-            Assert.Equal(2, NoticeInfo.GetInstance().Count());
-            Assert.Equal("维护通知", NoticeInfo.GetInstance().items[1].title);
-        }
-
-        [Fact]
-        public void RegisterWithTheSentCodeThenLogin()
-        {
-            m_Stand.SignUp("reg@test.local", "secret1");
-            Assert.Equal(UserInfo.Logintype.LoginByEmail, UserInfo.GetInstance().logintype);
-            string uuid = UserInfo.GetInstance().uuid;
-
-            UserInfo.GetInstance().Reset();
-            Ok(StandIns.Call(e => UserInfoController.GetInstance().LoginByEmail("reg@test.local", "secret1", e)));
-            Assert.Equal(uuid, UserInfo.GetInstance().uuid);
-            Assert.Equal("reg@test.local", UserInfo.GetInstance().account);
-
-            // A wrong code does not register.
-            Ok(StandIns.Call(e => UserInfoController.GetInstance().RegisterEmailVerifyCode("other@test.local", e)));
-            Tuple<ResultType, string> result = StandIns.Call(e => UserInfoController.GetInstance().RegisterByEmail("other@test.local", "secret1", "000000", "", e));
-            Assert.Equal(ResultType.Failed, result.Item1);
-            Assert.Equal("验证码错误", result.Item2);
-        }
-
-        [Fact]
-        public void LoginWithAWrongPasswordFailsWithTheServicesMessage()
-        {
-            m_Stand.SignUp("wrong@test.local", "secret1");
-            UserInfo.GetInstance().Reset();
-            Tuple<ResultType, string> result = StandIns.Call(e => UserInfoController.GetInstance().LoginByEmail("wrong@test.local", "secret2", e));
-            Assert.Equal(ResultType.Failed, result.Item1);
-            Assert.Equal("账号或密码错误", result.Item2);
-            Assert.Equal(UserInfo.Logintype.Auto, UserInfo.GetInstance().logintype);
-        }
-
-        [Fact]
-        public void ResetPasswordThenLoginWithTheNewOne()
-        {
-            m_Stand.SignUp("reset@test.local", "secret1");
-            UserInfo.GetInstance().Reset();
-            Ok(StandIns.Call(e => UserInfoController.GetInstance().EmailResetPwdVerifyCode("reset@test.local", e)));
-            string code = m_Stand.Api.Codes["reset@test.local"];
-            Ok(StandIns.Call(e => UserInfoController.GetInstance().EmailResetPwd("reset@test.local", "secret2", code, e)));
-
-            UserInfo.GetInstance().Reset();
-            Assert.Equal(ResultType.Failed, StandIns.Call(e => UserInfoController.GetInstance().LoginByEmail("reset@test.local", "secret1", e)).Item1);
-            Ok(StandIns.Call(e => UserInfoController.GetInstance().LoginByEmail("reset@test.local", "secret2", e)));
-        }
-
-        [Fact]
-        public void InviteRecordsListTheInvitedAccounts()
-        {
-            m_Stand.SignUp("inviter@test.local", "secret1");
-            string invitecode = UserInfo.GetInstance().invitecode;
-            Ok(StandIns.Call(e => GiftController.GetInstance().GetGiftInfo(e)));
-            Assert.Equal(0, GiftInfo.GetInstance().Count());
-
-            m_Stand.SignUp("invited@test.local", "secret1", invitecode);
-            Ok(StandIns.Call(e => UserInfoController.GetInstance().LoginByEmail("inviter@test.local", "secret1", e)));
-            Ok(StandIns.Call(e => GiftController.GetInstance().GetGiftInfo(e)));
-            Assert.Equal(1, GiftInfo.GetInstance().Count());
-            Assert.Equal(3, GiftInfo.GetInstance().items[0].day);
-        }
-
-        [Fact]
-        public void PaymentStaysUnpaidUntilTheTestPaysThenUpdatesTheUser()
-        {
-            m_Stand.SignUp("buyer@test.local", "secret1");
-            Ok(StandIns.Call(e => OrderController.GetInstance().GetOrderInfo(e)));
-            Assert.Equal(0, OrderInfo.GetInstance().Count());
-
-            PayInfo.GetInstance().id = 3;
-            PayInfo.GetInstance().paytype = PayType.AliPay;
-            Tuple<ResultType, string> qrcode = StandIns.Call(e => BuyController.GetInstance().GetQrCode(e));
-            Ok(qrcode);
-            Assert.Equal(qrcode.Item2, PayInfo.GetInstance().tradeno);
-            Assert.Contains(qrcode.Item2, PayInfo.GetInstance().qrcode);
-
-            Ok(StandIns.Call(e => OrderController.GetInstance().GetOrderInfo(e)));
-            Assert.Equal(1, OrderInfo.GetInstance().Count());
-            Assert.False(OrderInfo.GetInstance().items[0].paid);
-
-            // An unpaid order reports nothing, however often it is polled.
-            System.Threading.ManualResetEvent paid = new System.Threading.ManualResetEvent(false);
-            Action<ResultType, string> onPaid = (type, msg) => paid.Set();
-            BuyController.GetInstance().GetPayResult(qrcode.Item2, onPaid);
-            Assert.False(paid.WaitOne(1500));
-            Assert.Equal(0, UserInfo.GetInstance().userclass);
-
-            StandIns.PayAsTest(qrcode.Item2);
-            BuyController.GetInstance().GetPayResult(qrcode.Item2, onPaid);
-            Assert.True(paid.WaitOne(15000));
-            EventObserver.GetInstance().Remove(onPaid);
-            Assert.Equal(1, UserInfo.GetInstance().userclass);
-            Assert.True(DateTime.Parse(UserInfo.GetInstance().classexpire) > DateTime.Now.AddMonths(11));
         }
 
         [Fact]

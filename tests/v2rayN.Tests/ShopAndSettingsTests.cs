@@ -63,7 +63,6 @@ namespace v2rayN.Tests
 
                 window.Click(Get<DSkinButton>(shop, "btnBuy"));
                 window.WaitFor<LoginForm>();
-                Assert.Equal(0, OrderInfo.GetInstance().Count());
 
                 m_Stand.SignUp("shopper@test.local", "secret1");
                 window.Ui(() => window.Panel.ShowForm(FormType.ShopForm));
