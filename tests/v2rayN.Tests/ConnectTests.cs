@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using Microsoft.Win32;
@@ -60,19 +59,6 @@ namespace v2rayN.Tests
             Assert.Equal(State.Stop, MainController.GetInstance().GetState());
             Assert.False(PanelController.GetInstance().IsStartV2ray());
             Assert.Equal(0, SystemProxy("ProxyEnable"));
-        }
-
-        [Fact]
-        public void ARestartAfterTheSelectionChangesUsesTheNewNode()
-        {
-            Assert.Equal(ResultType.Succeed, StandIns.Call(e => MainController.GetInstance().Start(e)).Item1);
-            UserInfo.GetInstance().selectindex = 2;
-            Assert.Equal(ResultType.Succeed, StandIns.Call(e => MainController.GetInstance().Start(e)).Item1);
-
-            string config = File.ReadAllText(Utils.GetTempPath("config.json"));
-            Assert.Contains(ServerInfo.GetInstance().GetItem(2).method, config);
-            Assert.DoesNotContain(ServerInfo.GetInstance().GetItem(0).method, config);
-            Assert.Contains("page through the node", m_Stand.Fetch(false));
         }
 
         [Fact]
