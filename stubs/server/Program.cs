@@ -146,6 +146,8 @@ namespace StubServer
                 body = Encoding.UTF8.GetBytes(Fail(ex.Message).ToString());
             }
             context.Response.ContentType = type;
+            // Each answer closes its connection, so a client never reuses one the stand-in has dropped.
+            context.Response.KeepAlive = false;
             context.Response.ContentLength64 = body.Length;
             context.Response.OutputStream.Write(body, 0, body.Length);
             context.Response.Close();
