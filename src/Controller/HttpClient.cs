@@ -132,7 +132,7 @@ namespace v2rayN.Controller
                     }
                 }
 
-                m_strCookie = strCookie;
+                m_strCookie = strCookie2;
             }
         }
     }

@@ -130,6 +130,7 @@ namespace v2rayN.Controller
                 }
                 catch (Exception ext)
                 {
+                    m_file.Close();
                     return false;
                 }
             }

@@ -30,6 +30,8 @@ namespace v2rayN.Forms
         /// </summary>
         public void ShowWaiting(string info = "正在加载") {
 
+            // An overlay still shown is taken down first, so a second call does not leave it behind.
+            HideWaiting();
             bf = new LoadDialog(info);
             bf.TopLevel = false;
             this.Controls.Add(bf);

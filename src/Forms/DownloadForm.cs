@@ -63,6 +63,7 @@ namespace v2rayN.Forms
         /// </summary>
         protected override void OnResize(EventArgs e)
         {
+            base.OnResize(e);
             SetPosition();
         }
         /// <summary>
@@ -99,7 +100,7 @@ namespace v2rayN.Forms
                 x = this.Width - (int)Utils.orgX - imgNext2.Width;
                 img2.Location = new System.Drawing.Point((int)Utils.orgX, y + (btnDownload2.Height - img2.Height) / 2);
                 lb2.Location=new System.Drawing.Point(img2.Location.X + img2.Width + (int)Utils.orgX / 2, y + (btnDownload2.Height - lb2.Height) / 2);
-                txt2.Location = new System.Drawing.Point(x - txt2.Width, y + (btnDownload1.Height - txt2.Height) / 2);
+                txt2.Location = new System.Drawing.Point(x - txt2.Width, y + (btnDownload2.Height - txt2.Height) / 2);
                 imgNext2.Location = new System.Drawing.Point(x, y + (btnDownload2.Height - imgNext2.Height) / 2);
 
                 y += btnDownload2.Height;

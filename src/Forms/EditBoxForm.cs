@@ -68,8 +68,10 @@ namespace v2rayN.Forms
         /// </summary>
         public static DialogResult ShowDialog(PanelForm parent, string info, Action<ResultType, string> aEvent = null)
         {
-            EditBoxForm pForm = new EditBoxForm(parent, info, aEvent);
-            return pForm.ShowDialog();
+            using (EditBoxForm pForm = new EditBoxForm(parent, info, aEvent))
+            {
+                return pForm.ShowDialog();
+            }
         }
 
         protected override void Dispose(bool disposing)

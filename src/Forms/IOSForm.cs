@@ -73,6 +73,11 @@ namespace v2rayN.Forms
             {
                 components.Dispose();
             }
+            // The picture box does not dispose its image, which holds the guide file open.
+            if (disposing && imgIOS.Image != null)
+            {
+                imgIOS.Image.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -69,11 +69,11 @@ namespace v2rayN.Forms
                     var btn_Yes = new View.ButtonEx { Text = "是", Size = buttonSize };
                     var btn_No = new View.ButtonEx { Text = "否", Size = buttonSize };
                     var btn_Cancel = new View.ButtonEx { Text = "取 消", Size = buttonSize, BaseColor = System.Drawing.Color.Transparent, ForeColor = System.Drawing.Color.White };
-                    // Yes, No and Cancel sit in one row at x = 0, 105 and 210, with cDis = 5
-                    // between them.
-                    btn_Yes.Location = new System.Drawing.Point(0, 0);
-                    btn_No.Location = new System.Drawing.Point(buttonSize.Width + cDis, 0);
-                    btn_Cancel.Location = new System.Drawing.Point(buttonSize.Width * 2 + cDis * 2, 0);
+                    // Yes, No and Cancel sit in one row centred along the bottom, as the other
+                    // sets do, at x = 13, 118 and 223, with cDis = 5 between them.
+                    btn_Yes.Location = new System.Drawing.Point((Width - buttonSize.Width * 3 - cDis * 2) / 2, Height - buttonSize.Height - Utils.orgX);
+                    btn_No.Location = new System.Drawing.Point(btn_Yes.Location.X + buttonSize.Width + cDis, btn_Yes.Location.Y);
+                    btn_Cancel.Location = new System.Drawing.Point(btn_Yes.Location.X + buttonSize.Width * 2 + cDis * 2, btn_Yes.Location.Y);
                     this.Controls.Add(btn_Yes);
                     this.Controls.Add(btn_No);
                     this.Controls.Add(btn_Cancel);
@@ -104,8 +104,10 @@ namespace v2rayN.Forms
 
         public static DialogResult ShowDialog(PanelForm parent, string txt, MessageBoxButtons buttons, MessageBoxExIcon icon)
         {
-            MessageBoxForm msgBox = new MessageBoxForm(parent, txt, buttons, icon);
-            return msgBox.ShowDialog();
+            using (MessageBoxForm msgBox = new MessageBoxForm(parent, txt, buttons, icon))
+            {
+                return msgBox.ShowDialog();
+            }
         }
     }
 }

@@ -165,16 +165,17 @@ namespace v2rayN.Forms
         }
         /// <summary>
         /// Shows every page again after the window comes back from the tray. Every control in this
-        /// panel must be a Form, or the cast throws.
+        /// panel must be a Form, or the cast throws. Each pass brings the bottom page to the front,
+        /// so after all of them the pages keep their stack with the newest on top.
         /// </summary>
         private void ActiveChild()
         {
             for (int i = 0; i < Controls.Count; i++)
             {
-                ((Form)Controls[i]).Show();
-                ((Form)Controls[i]).Activate();
-                ((Form)Controls[i]).Focus();
-                ((Form)Controls[i]).BringToFront();
+                ((Form)Controls[Controls.Count - 1]).Show();
+                ((Form)Controls[Controls.Count - 1]).Activate();
+                ((Form)Controls[Controls.Count - 1]).Focus();
+                ((Form)Controls[Controls.Count - 1]).BringToFront();
             }
         }
         private void ControlRemoveAll()
@@ -519,8 +520,10 @@ namespace v2rayN.Forms
             NotifyPanel.Visible = false;
             this.Visible = false;
             // Close is reported as UserClosing, which the closing handler cancels, so
-            // Environment.Exit is what ends the process.
+            // Environment.Exit is what ends the process. It raises no ApplicationExit, so the
+            // temp files that handler clears are cleared here.
             this.Close();
+            Utils.ClearTempPath();
             Environment.Exit(0);
         }
         public void Stop()

@@ -179,7 +179,7 @@ namespace v2rayN.Forms
         }
         private void VerifyCodeBtn_Click(object sender, EventArgs e)
         {
-            if (InputText.Text.Length <= 0)
+            if (InputText.Text.Length <= 0 || InputText.Text == m_strEmailNumberPlaceHolder || InputText.Text == m_strPhoneNumberPlaceHolder)
             {
                 ShowMessage(m_Parent, "请正确填写邮箱", null);
                 return;
@@ -203,13 +203,13 @@ namespace v2rayN.Forms
         }
         private void RegisterBtn_Click(object sender, EventArgs e)
         {
-            if (InputText.Text.Length <= 0)
+            if (InputText.Text.Length <= 0 || InputText.Text == m_strEmailNumberPlaceHolder || InputText.Text == m_strPhoneNumberPlaceHolder)
             {
                 ShowMessage(m_Parent, "请正确填写邮箱或手机", null);
                 return;
             }
-            // The same 4 to 32 range as the PasswdText MaxLength of 32.
-            if (PasswdText.Text.Length < 4 || PasswdText.Text.Length > 32)
+            // The same 4 to 32 range as the PasswdText MaxLength of 32; the placeholder is no password.
+            if (PasswdText.Text == m_strPasswdPlaceHolder || PasswdText.Text.Length < 4 || PasswdText.Text.Length > 32)
             {
                 ShowMessage(m_Parent, "请正确填写密码", null);
                 return;
@@ -225,11 +225,11 @@ namespace v2rayN.Forms
             ShowWaiting("正在注册");
             if (InputText.Text.Contains("@"))
             {
-                UserInfoController.GetInstance().RegisterByEmail(InputText.Text, PasswdText.Text, VerifyCodeText.Text, InviteCodeText.Text, this.OnRegisterEvent);
+                UserInfoController.GetInstance().RegisterByEmail(InputText.Text, PasswdText.Text, VerifyCodeText.Text, InviteCodeText.Text == m_strInviteCodePlaceHolder ? "" : InviteCodeText.Text, this.OnRegisterEvent);
             }
             else
             {
-                UserInfoController.GetInstance().RegisterByPhone(InputText.Text, PasswdText.Text, VerifyCodeText.Text, InviteCodeText.Text, this.OnRegisterEvent);
+                UserInfoController.GetInstance().RegisterByPhone(InputText.Text, PasswdText.Text, VerifyCodeText.Text, InviteCodeText.Text == m_strInviteCodePlaceHolder ? "" : InviteCodeText.Text, this.OnRegisterEvent);
 
             }
         }
@@ -379,6 +379,7 @@ namespace v2rayN.Forms
                 {
                     this.Invoke((Action)delegate ()
                     {
+                        HideWaiting();
                         ShowMessage(m_Parent, strMsg, null);
                     });
                 }
@@ -420,6 +421,7 @@ namespace v2rayN.Forms
                     }
                     else
                     {
+                        HideWaiting();
                         ShowMessage(m_Parent, strMsg, null);
                     }
                 });

@@ -226,6 +226,7 @@ namespace v2rayN.Forms
             {
                 this.Invoke(new Action(() =>
                 {
+                    HideWaiting();
                     ShowMessage(m_Parent, strMsg, null);
                 }));
             }
@@ -247,6 +248,7 @@ namespace v2rayN.Forms
                 }
                 else
                 {
+                    HideWaiting();
                     ShowMessage(m_Parent, strMsg, null);
                 }
             }));
@@ -279,7 +281,7 @@ namespace v2rayN.Forms
                 ShowMessage(m_Parent, "请正确填写邮箱或手机号码", null);
                 return;
             }
-            if (PasswdText.Text.Length < 4)
+            if (PasswdText.Text == m_strPasswdPlaceHolder || PasswdText.Text.Length < 4)
             {
                 ShowMessage(m_Parent, "请正确填写密码", null);
                 return;

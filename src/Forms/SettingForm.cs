@@ -266,11 +266,12 @@ namespace v2rayN.Forms
         {
             if (type == ResultType.Succeed)
             {
-                // A cancelled dialog or empty input leaves the port unchanged. The value is saved
-                // before the label is refreshed.
-                if (msg.Length > 0)
+                // A cancelled dialog, empty input or anything but a port of 1-65535 leaves the
+                // port unchanged. The value is saved before the label is refreshed.
+                int port;
+                if (msg.Length > 0 && int.TryParse(msg, out port) && port >= 1 && port <= 65535)
                 {
-                    ConInfo.GetInstance().socks5_port = int.Parse(msg);
+                    ConInfo.GetInstance().socks5_port = port;
                     ConInfo.GetInstance().Save();
 
                     txtPort.Text = string.Format("{0}", ConInfo.GetInstance().socks5_port);

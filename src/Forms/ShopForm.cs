@@ -191,6 +191,11 @@ namespace v2rayN.Forms
 
         public void OnQrCodeEvent(ResultType eResult, string strMsg)
         {
+            // As with the list, an order that arrives after the form is disposed is ignored.
+            if (this.IsDisposed)
+            {
+                return;
+            }
             Invoke(new Action(() =>
             {
                 HideWaiting();

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 using DSkin.Controls;
@@ -51,6 +52,27 @@ namespace v2rayN.Tests
             string code = m_Stand.Api.Codes[phone];
             Assert.Equal(ResultType.Succeed, StandIns.Call(e => UserInfoController.GetInstance().RegisterByPhone(phone, passwd, code, "", e)).Item1);
             return code;
+        }
+
+        /// <summary>
+        /// Clicks `button` with the web API stopped as soon as the `step` request has answered,
+        /// before the page's own callback, registered later, gets it; so the page's next step
+        /// fails. Closes the message and starts the web API again.
+        /// </summary>
+        private void FailTheStepAfter(Window window, string step, Control button)
+        {
+            Action<ResultType, string> stop = (type, msg) => m_Stand.Api.Stop();
+            EventObserver.GetInstance().Add(step, stop);
+            try
+            {
+                window.Click(button);
+                window.CloseMessage();
+            }
+            finally
+            {
+                EventObserver.GetInstance().Remove(stop);
+                m_Stand.Api.Start();
+            }
         }
 
         [Fact]
@@ -138,6 +160,31 @@ namespace v2rayN.Tests
                 window.Click(registerBtn);
                 Assert.Equal("请正确填写验证码", window.CloseMessage());
 
+                // A registration whose server list or config then fails takes the waiting sign down.
+                foreach (string step in new[] { EventObserver.RequestType_UpdateServerInfo, EventObserver.RequestType_Register })
+                {
+                    string address = step.ToLower() + "@test.local";
+                    window.Type(input, address);
+                    window.Click(send);
+                    Assert.Equal("验证码已发送", window.CloseMessage());
+                    window.Type(passwd, "secret1");
+                    window.Type(code, m_Stand.Api.Codes[address]);
+                    FailTheStepAfter(window, step, registerBtn);
+                    Assert.Null(window.Ui(() => Get<LoadDialog>(register, "bf")));
+
+                    // The next case on a new page, whose callbacks come after the next stop.
+                    window.Click(Get<DSkinPictureBox>(register, "BackBtn"));
+                    window.Ui(() => window.Panel.ShowForm(FormType.RegisterForm));
+                    register = window.WaitFor<RegisterForm>();
+                    input = Get<DSkinTextBox>(register, "InputText");
+                    passwd = Get<DSkinTextBox>(register, "PasswdText");
+                    code = Get<DSkinTextBox>(register, "VerifyCodeText");
+                    send = Get<DSkinButton>(register, "VerifyCodeBtn");
+                    registerBtn = Get<DSkinButton>(register, "RegisterBtn");
+                }
+
+                window.Type(input, "new@test.local");
+                window.Type(passwd, "secret1");
                 window.Type(code, sent);
                 window.Click(registerBtn);
                 window.WaitFor<MainForm>();
@@ -171,6 +218,22 @@ namespace v2rayN.Tests
                 Assert.Equal("验证码已发送", window.CloseMessage());
                 window.Type(Get<DSkinTextBox>(reset, "PasswdText"), "secret2");
                 window.Type(Get<DSkinTextBox>(reset, "VerifyCodeText"), m_Stand.Api.Codes["forgot@test.local"]);
+
+                // A reset whose config or server list then fails takes the waiting sign down; the
+                // next case on a new page, whose callbacks come after the next stop.
+                foreach (string step in new[] { EventObserver.RequestType_UpdateServerInfo, EventObserver.RequestType_ResetPwd })
+                {
+                    FailTheStepAfter(window, step, Get<DSkinButton>(reset, "ResetPwdBtn"));
+                    Assert.Null(window.Ui(() => Get<LoadDialog>(reset, "bf")));
+                    window.Click(Get<DSkinPictureBox>(reset, "BackBtn"));
+                    window.Click(Get<DSkinLabel>(window.WaitFor<LoginForm>(), "lbResetPwd"));
+                    reset = window.WaitFor<ResetPwdForm>();
+                    window.Type(Get<DSkinTextBox>(reset, "InputText"), "forgot@test.local");
+                    window.Click(Get<DSkinButton>(reset, "VerifyCodeBtn"));
+                    Assert.Equal("验证码已发送", window.CloseMessage());
+                    window.Type(Get<DSkinTextBox>(reset, "PasswdText"), "secret2");
+                    window.Type(Get<DSkinTextBox>(reset, "VerifyCodeText"), m_Stand.Api.Codes["forgot@test.local"]);
+                }
                 window.Click(Get<DSkinButton>(reset, "ResetPwdBtn"));
                 window.WaitFor<MainForm>();
             }

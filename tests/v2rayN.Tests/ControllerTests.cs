@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
 using v2rayN.Controller;
 using v2rayN.Mode;
 using Xunit;
@@ -88,6 +91,39 @@ namespace v2rayN.Tests
             Ok(StandIns.Call(e => LoadingController.GetInstance().LoadConfig(e)));
             Assert.True(File.Exists(Path.Combine(dir, "appstore.png")));
             Assert.False(File.Exists(Utils.GetPath("appstore.zip")));
+        }
+
+        [Fact]
+        public void TheSessionCookieKeepsOnlyTheServicesFieldsAndIsSentBack()
+        {
+            // A service that sets a session cookie with its attributes, and notes the cookie it gets.
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            string url = string.Format("http://127.0.0.1:{0}/", ((IPEndPoint)free.LocalEndpoint).Port);
+            free.Stop();
+            string sent = null;
+            using (HttpListener service = new HttpListener())
+            {
+                service.Prefixes.Add(url);
+                service.Start();
+                new Thread(() =>
+                {
+                    for (int i = 0; i < 2; i++)
+                    {
+                        HttpListenerContext context = service.GetContext();
+                        sent = context.Request.Headers["Cookie"];
+                        context.Response.AppendHeader("Set-Cookie", "uid=7; path=/; HttpOnly");
+                        context.Response.Close();
+                    }
+                }) { IsBackground = true }.Start();
+                for (int i = 0; i < 2; i++)
+                {
+                    ManualResetEvent done = new ManualResetEvent(false);
+                    HttpClient.GetInstance().SendString("cookie", url, "", (sender, type, e) => done.Set());
+                    Assert.True(done.WaitOne(15000));
+                }
+            }
+            Assert.Equal("uid=7;", sent);
         }
 
         [Fact]

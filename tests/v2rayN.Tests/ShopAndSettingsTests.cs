@@ -146,14 +146,16 @@ namespace v2rayN.Tests
                 window.Click(Get<DSkinButton>(setting, "btnAutoStart"));
                 window.Until(() => Utils.IsAutoRun() == autorun);
 
-                // Cancel and empty input leave the port; OK stores it for the next connection.
-                foreach (string input in new[] { "cancel", "", "18341" })
+                // Cancel, empty input and what is no number leave the port; OK stores it for the
+                // next connection.
+                foreach (string input in new[] { "cancel", "", "abc", "18341" })
                 {
                     window.Click(Get<DSkinButton>(setting, "btnPort"));
                     EditBoxForm edit = null;
                     window.Until(() => (edit = Application.OpenForms.OfType<EditBoxForm>().FirstOrDefault(f => f.Visible)) != null);
                     window.Type(Get<DSkinTextBox>(edit, "txtEdit"), input == "cancel" ? "18342" : input);
-                    window.Click(Get<DSkinButton>(edit, input == "cancel" ? "btnCancel" : "btnOk"));
+                    // Clicked on the UI thread and waited for, so an exception in its handler fails here.
+                    window.Ui(() => Get<DSkinButton>(edit, input == "cancel" ? "btnCancel" : "btnOk").PerformClick());
                     window.Until(() => !edit.Visible);
                     Assert.Equal(input == "18341" ? 18341 : port, ConInfo.GetInstance().socks5_port);
                 }
@@ -275,12 +277,17 @@ namespace v2rayN.Tests
                 window.Ui(() => trayGlobal.PerformClick());
                 Assert.Equal(1, SystemProxy("ProxyEnable"));
 
-                // The close box hides the window; a left click on the tray icon brings it back.
+                // The close box hides the window; a left click on the tray icon brings it back,
+                // with the newest page still in front.
+                window.Click(Get<DSkinPictureBox>(main, "NoticeBtn"));
+                window.WaitFor<NoticeForm>();
                 window.Ui(() => window.Panel.Close());
                 Assert.False(window.Ui(() => window.Panel.Visible));
                 window.Ui(() => window.Panel.GetType().GetMethod("NotifyPanel_MouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(window.Panel, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) }));
                 Assert.True(window.Ui(() => window.Panel.Visible));
+                Assert.IsType<NoticeForm>(window.Top());
+                Assert.Same(main, window.Ui(() => window.Panel.Controls[1]));
 
                 Message end = Message.Create(IntPtr.Zero, 0x0011, IntPtr.Zero, IntPtr.Zero);
                 object[] args = { end };
