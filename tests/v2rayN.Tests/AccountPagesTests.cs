@@ -212,27 +212,24 @@ namespace v2rayN.Tests
             using (Window window = new Window())
             {
                 window.Click(Get<DSkinLabel>(OpenLogin(window), "lbResetPwd"));
-                ResetPwdForm reset = window.WaitFor<ResetPwdForm>();
-                window.Type(Get<DSkinTextBox>(reset, "InputText"), "forgot@test.local");
-                window.Click(Get<DSkinButton>(reset, "VerifyCodeBtn"));
-                Assert.Equal("验证码已发送", window.CloseMessage());
-                window.Type(Get<DSkinTextBox>(reset, "PasswdText"), "secret2");
-                window.Type(Get<DSkinTextBox>(reset, "VerifyCodeText"), m_Stand.Api.Codes["forgot@test.local"]);
-
-                // A reset whose config or server list then fails takes the waiting sign down; the
-                // next case on a new page, whose callbacks come after the next stop.
-                foreach (string step in new[] { EventObserver.RequestType_UpdateServerInfo, EventObserver.RequestType_ResetPwd })
+                ResetPwdForm reset = null;
+                // A reset whose config or server list then fails takes the waiting sign down; each
+                // case on a new page, whose callbacks come after the stop. The last reset goes on.
+                foreach (string step in new[] { EventObserver.RequestType_UpdateServerInfo, EventObserver.RequestType_ResetPwd, "" })
                 {
-                    FailTheStepAfter(window, step, Get<DSkinButton>(reset, "ResetPwdBtn"));
-                    Assert.Null(window.Ui(() => Get<LoadDialog>(reset, "bf")));
-                    window.Click(Get<DSkinPictureBox>(reset, "BackBtn"));
-                    window.Click(Get<DSkinLabel>(window.WaitFor<LoginForm>(), "lbResetPwd"));
                     reset = window.WaitFor<ResetPwdForm>();
                     window.Type(Get<DSkinTextBox>(reset, "InputText"), "forgot@test.local");
                     window.Click(Get<DSkinButton>(reset, "VerifyCodeBtn"));
                     Assert.Equal("验证码已发送", window.CloseMessage());
                     window.Type(Get<DSkinTextBox>(reset, "PasswdText"), "secret2");
                     window.Type(Get<DSkinTextBox>(reset, "VerifyCodeText"), m_Stand.Api.Codes["forgot@test.local"]);
+                    if (step.Length > 0)
+                    {
+                        FailTheStepAfter(window, step, Get<DSkinButton>(reset, "ResetPwdBtn"));
+                        Assert.Null(window.Ui(() => Get<LoadDialog>(reset, "bf")));
+                        window.Click(Get<DSkinPictureBox>(reset, "BackBtn"));
+                        window.Click(Get<DSkinLabel>(window.WaitFor<LoginForm>(), "lbResetPwd"));
+                    }
                 }
                 window.Click(Get<DSkinButton>(reset, "ResetPwdBtn"));
                 window.WaitFor<MainForm>();
