@@ -269,7 +269,7 @@ namespace v2rayN.Forms
                 // A cancelled dialog, empty input or anything but a port of 1-65535 leaves the
                 // port unchanged. The value is saved before the label is refreshed.
                 int port;
-                if (msg.Length > 0 && int.TryParse(msg, out port) && port >= 1 && port <= 65535)
+                if (int.TryParse(msg, out port) && port >= 1 && port <= 65535)
                 {
                     ConInfo.GetInstance().socks5_port = port;
                     ConInfo.GetInstance().Save();
