@@ -19,7 +19,7 @@ namespace v2rayN.Controller
             return m_Instance;
         }
 
-        public void GetConfingInfo(Action<ResultType, string> aEvent = null)
+        public void GetConfigInfo(Action<ResultType, string> aEvent = null)
         {
             EventObserver.GetInstance().Add(EventObserver.RequestType_UpdateConInfo, aEvent);
             HttpClient.GetInstance().SendString(EventObserver.RequestType_UpdateConInfo, Utils.GetUrl("/config"), Utils.GetRequestArg(""), OnEventHandle);

@@ -87,7 +87,7 @@ namespace v2rayN.Controller
             }
             if (bDown)
             {
-                if (DownloadImg2(strFileZip))
+                if (DownloadImg(strFileZip))
                 {
                     if (System.IO.File.Exists(strFile))
                     {
@@ -102,7 +102,7 @@ namespace v2rayN.Controller
             return retType;
         }
 
-        private bool DownloadImg2(string strFile)
+        private bool DownloadImg(string strFile)
         {
             String requrl = "/software/" + m_imgFile;
             HttpHelper httpHelper = new HttpHelper();
@@ -119,18 +119,18 @@ namespace v2rayN.Controller
             HttpResult result = httpHelper.GetHtml(item);
             if (result.StatusCode == System.Net.HttpStatusCode.OK)
             {
-                System.IO.FileStream m_file = new System.IO.FileStream(strFile, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite);
+                System.IO.FileStream file = new System.IO.FileStream(strFile, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite);
                 try
                 {
-                    System.IO.BinaryWriter m_file_w = new System.IO.BinaryWriter(m_file);
-                    m_file_w.Write(result.ResultByte);
-                    m_file.Close();
-                    m_file_w.Close();
+                    System.IO.BinaryWriter writer = new System.IO.BinaryWriter(file);
+                    writer.Write(result.ResultByte);
+                    file.Close();
+                    writer.Close();
                     return true;
                 }
                 catch (Exception ext)
                 {
-                    m_file.Close();
+                    file.Close();
                     return false;
                 }
             }

@@ -247,7 +247,7 @@ namespace v2rayN.Forms {
         /// Hands control back to the parent panel passed to the constructor.
         /// </summary>
         private void BackBtn_Click(object sender, EventArgs e) {
-            m_Parent.OnBlack(this);
+            m_Parent.OnBack(this);
         }
 
         protected override void Dispose(bool disposing) {

@@ -140,25 +140,25 @@ namespace v2rayN.Forms
         private void ShopMenu_Click(object sender, EventArgs e)
         {
             m_Parent.ShowForm(FormType.ShopForm);
-            m_Parent.OnBlack(this);
+            m_Parent.OnBack(this);
         }
 
         private void ConnectMenu_Click(object sender, EventArgs e)
         {
             m_Parent.ShowForm(FormType.MainForm);
-            m_Parent.OnBlack(this);
+            m_Parent.OnBack(this);
         }
 
         private void SettingMenu_Click(object sender, EventArgs e)
         {
             m_Parent.ShowForm(FormType.SettingForm);
-            m_Parent.OnBlack(this);
+            m_Parent.OnBack(this);
         }
 
         private void DownloadMenu_Click(object sender, EventArgs e)
         {
             m_Parent.ShowForm(FormType.DownloadForm);
-            m_Parent.OnBlack(this);
+            m_Parent.OnBack(this);
         }
 
         protected override void Dispose(bool disposing)

@@ -40,15 +40,15 @@ namespace v2rayN.Forms {
             // whenever the list has rows.
             ServerItemInfo areaItem = ServerInfo.GetInstance().GetItem(UserInfo.GetInstance().selectindex);
             for (int i = 0; i < ScrollList.Items.Count(); i++) {
-                ListViewArea studentsDialog = (ListViewArea)ScrollList.Items[i];
+                ListViewArea areaRow = (ListViewArea)ScrollList.Items[i];
                 // If several rows match, the last one sets the offset. If none match, y stays 0
                 // and the list opens at the top.
-                if (areaItem.areaname == studentsDialog.GetAreaName()) {
-                    studentsDialog.SetCheck(true);
-                    y = i * studentsDialog.Height;
+                if (areaItem.areaname == areaRow.GetAreaName()) {
+                    areaRow.SetCheck(true);
+                    y = i * areaRow.Height;
                 }
                 else
-                    studentsDialog.SetCheck(false);
+                    areaRow.SetCheck(false);
             }
 
             // Centres the label across the form and against the back button: (400 - 44) / 2 = 178,
@@ -85,7 +85,7 @@ namespace v2rayN.Forms {
         /// Leaves exactly the given row checked. If it is not in the list, every row ends up
         /// unchecked. Every item must cast to ListViewChild.
         /// </summary>
-        public void SetUnChedk(ListViewChild it) {
+        public void SetUnCheck(ListViewChild it) {
             for (int i = 0; i < ScrollList.Items.Count(); i++) {
                 ListViewChild item = (ListViewChild)ScrollList.Items[i];
                 if (it != item)
@@ -96,10 +96,10 @@ namespace v2rayN.Forms {
         }
         public void CloseForm() {
             m_nIndex = 0;
-            m_Parent.OnBlack(this);
-            m_Parent.ReflushMainForm();
+            m_Parent.OnBack(this);
+            m_Parent.RefreshMainForm();
         }
-        public void GoGoToList() {
+        public void GoToList() {
             m_Parent.ShowForm(FormType.ListForm);
         }
 
@@ -172,7 +172,7 @@ namespace v2rayN.Forms {
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.MoveMode = DSkin.Forms.MoveModes.Whole;
-            this.Name = "AreaFrom";
+            this.Name = "AreaForm";
             this.ShowIcon = false;
             this.ShowSystemButtons = false;
             this.Text = "";

@@ -22,7 +22,7 @@ namespace v2rayN.Forms
         /// </summary>
         private void BackBtn_Click(object sender, EventArgs e)
         {
-            m_Parent.OnBlack(this);
+            m_Parent.OnBack(this);
         }
 
         /// <summary>

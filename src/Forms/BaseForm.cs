@@ -9,8 +9,8 @@ namespace v2rayN.Forms
 {
     public class BaseForm : DSkinForm
     {
-        protected LoadDialog bf = null;
-        protected MessagePanel bh = null;
+        protected LoadDialog m_LoadDialog = null;
+        protected MessagePanel m_MessagePanel = null;
         private System.ComponentModel.IContainer components = null;
 
         public BaseForm()
@@ -32,13 +32,13 @@ namespace v2rayN.Forms
 
             // An overlay still shown is taken down first, so a second call does not leave it behind.
             HideWaiting();
-            bf = new LoadDialog(info);
-            bf.TopLevel = false;
-            this.Controls.Add(bf);
-            bf.Dock = DockStyle.None;
-            bf.BringToFront();
-            bf.Show();
-            bf.Location = new System.Drawing.Point((this.Width - bf.Width) / 2, (this.Height - bf.Height) / 2);
+            m_LoadDialog = new LoadDialog(info);
+            m_LoadDialog.TopLevel = false;
+            this.Controls.Add(m_LoadDialog);
+            m_LoadDialog.Dock = DockStyle.None;
+            m_LoadDialog.BringToFront();
+            m_LoadDialog.Show();
+            m_LoadDialog.Location = new System.Drawing.Point((this.Width - m_LoadDialog.Width) / 2, (this.Height - m_LoadDialog.Height) / 2);
         }
         public void HideWaiting()
         {
@@ -46,11 +46,11 @@ namespace v2rayN.Forms
             // call this. The window handle must exist.
             this.Invoke(new Action((() =>
             {
-                  if (bf != null)
+                  if (m_LoadDialog != null)
                   {
-                      bf.Dispose();
-                      this.Controls.Remove(bf);
-                      bf = null;
+                      m_LoadDialog.Dispose();
+                      this.Controls.Remove(m_LoadDialog);
+                      m_LoadDialog = null;
                   }
             })));
         }

@@ -130,31 +130,31 @@ namespace v2rayN.Forms
         }
 
         /// <summary>
-        /// Every menu handler calls ShowForm first and then passes this form to OnBlack.
+        /// Every menu handler calls ShowForm first and then passes this form to OnBack.
         /// </summary>
         private void AccountMenu_Click(object sender, EventArgs e)
         {
             m_Parent.ShowForm(FormType.AccountForm);
-            m_Parent.OnBlack(this);
+            m_Parent.OnBack(this);
         }
 
 
         private void ConnectMenu_Click(object sender, EventArgs e)
         {
             m_Parent.ShowForm(FormType.MainForm);
-            m_Parent.OnBlack(this);
+            m_Parent.OnBack(this);
         }
 
         private void ShopMenu_Click(object sender, EventArgs e)
         {
             m_Parent.ShowForm(FormType.ShopForm);
-            m_Parent.OnBlack(this);
+            m_Parent.OnBack(this);
         }
 
         private void SettingMenu_Click(object sender, EventArgs e)
         {
             m_Parent.ShowForm(FormType.SettingForm);
-            m_Parent.OnBlack(this);
+            m_Parent.OnBack(this);
         }
 
         /// <summary>

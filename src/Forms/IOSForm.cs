@@ -48,12 +48,12 @@ namespace v2rayN.Forms
             else
             {
                 // When the image file is absent, appstore.zip is downloaded and unpacked, and its
-                // result goes to OnLoginEvent.
-                LoadingController.GetInstance().LoadConfig(OnLoginEvent);
+                // result goes to OnLoadingEvent.
+                LoadingController.GetInstance().LoadConfig(OnLoadingEvent);
             }
         }
 
-        private void OnLoginEvent(ResultType eResult, string strMsg)
+        private void OnLoadingEvent(ResultType eResult, string strMsg)
         {
             // A download shows the image on the UI thread; a failed one stops here.
             if (eResult == ResultType.Succeed && !this.IsDisposed)
@@ -64,7 +64,7 @@ namespace v2rayN.Forms
 
         private void BackBtn_Click(object sender, EventArgs e)
         {
-            m_Parent.OnBlack(this);
+            m_Parent.OnBack(this);
         }
 
         protected override void Dispose(bool disposing)

@@ -157,19 +157,19 @@ namespace v2rayN.Forms
 
         private void BackBtn_Click(object sender, EventArgs e)
         {
-            m_Parent.OnBlack(this);
+            m_Parent.OnBack(this);
         }
 
         public void GoToShop()
         {
-            m_Parent.OnBlack2(this);
+            m_Parent.OnBackToMain(this);
             m_Parent.ShowForm(FormType.ShopForm);
         }
 
         /// <summary>
         /// 取消选中
         /// </summary>
-        public void SetUnChedk(ListViewChild it)
+        public void SetUnCheck(ListViewChild it)
         {
             // Checks exactly the given item and unchecks all others. If it is not in the list,
             // every row ends unchecked.
@@ -191,32 +191,32 @@ namespace v2rayN.Forms
         {
             // Resets the ping counter so the next round starts from the first server.
             m_nIndex = 0;
-            m_Parent.OnBlack2(this);
-            m_Parent.ReflushMainForm();
+            m_Parent.OnBackToMain(this);
+            m_Parent.RefreshMainForm();
         }
 
         #region 测速
 
         SpeedtestHandler m_Speedtest = null;
-        System.Windows.Forms.Timer m_PingTiemr = null;
+        System.Windows.Forms.Timer m_PingTimer = null;
 
         private void StartPing()
         {
             // Stops any earlier timer first, so calling this twice leaves only one timer ticking.
             StopPing();
 
-            m_PingTiemr = new System.Windows.Forms.Timer();
-            m_PingTiemr.Interval = 500;
-            m_PingTiemr.Tick += new EventHandler(OnTimer);
-            m_PingTiemr.Start();
+            m_PingTimer = new System.Windows.Forms.Timer();
+            m_PingTimer.Interval = 500;
+            m_PingTimer.Tick += new EventHandler(OnTimer);
+            m_PingTimer.Start();
         }
 
         private void StopPing()
         {
-            if (m_PingTiemr != null)
+            if (m_PingTimer != null)
             {
-                m_PingTiemr.Stop();
-                m_PingTiemr = null;
+                m_PingTimer.Stop();
+                m_PingTimer = null;
             }
         }
 

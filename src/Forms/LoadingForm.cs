@@ -126,7 +126,7 @@ namespace v2rayN.Forms
             if (eResult == ResultType.Succeed)
             {
                 //获取配置信息
-                ConfigController.GetInstance().GetConfingInfo(OnConInfoEvent);
+                ConfigController.GetInstance().GetConfigInfo(OnConInfoEvent);
             }
             else
             {

@@ -69,7 +69,7 @@ namespace v2rayN.Forms
 
         private void BackBtn_Click(object sender, EventArgs e)
         {
-            m_Parent.OnBlack(this);
+            m_Parent.OnBack(this);
         }
 
         private void lbRegister_Click(object sender, EventArgs e)
@@ -126,7 +126,7 @@ namespace v2rayN.Forms
         {
             if (eResult == ResultType.Succeed)
             {
-                ConfigController.GetInstance().GetConfingInfo(OnConInfoEvent);
+                ConfigController.GetInstance().GetConfigInfo(OnConInfoEvent);
             }
             else
             {

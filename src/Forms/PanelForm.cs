@@ -287,11 +287,11 @@ namespace v2rayN.Forms
         /// <summary>
         /// Closes the given page, which shows the page beneath it.
         /// </summary>
-        public void OnBlack(Form form)
+        public void OnBack(Form form)
         {
             ControlRemove(form);
         }
-        public void OnBlack2(Form form)
+        public void OnBackToMain(Form form)
         {
             ControlRemove(form);
             // Also closes the area page. If none is open, nothing happens.
@@ -300,14 +300,14 @@ namespace v2rayN.Forms
         public void RemoveAll()
         {
             ControlRemoveAll();
-            // Pages are closed before the references are cleared. After this, ReflushMainForm,
+            // Pages are closed before the references are cleared. After this, RefreshMainForm,
             // Stop and SetDefaultServer see no main page.
             ResetForm();
         }
         private void ShowMain()
         {
             // The field points only at the newest main page. An earlier one still open is no
-            // longer reached by ReflushMainForm or Stop.
+            // longer reached by RefreshMainForm or Stop.
             m_MainForm = new MainForm(this);
             ControlAdd(m_MainForm);
         }
@@ -424,7 +424,7 @@ namespace v2rayN.Forms
             this.Hide();
         }
 
-        public void ReflushMainForm()
+        public void RefreshMainForm()
         {
             // Does nothing while no main page is open.
             if (m_MainForm != null)

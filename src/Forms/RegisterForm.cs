@@ -40,7 +40,7 @@ namespace v2rayN.Forms
         private LoginType m_nRegisterType = LoginType.LoginByEmail;
         private int m_SecMax = 59;
         private int m_SecMin = 0;
-        private Timer m_VerifyTiemr = null;
+        private Timer m_VerifyTimer = null;
         #endregion
 
         #region UI事件
@@ -159,7 +159,7 @@ namespace v2rayN.Forms
         }
         private void BackBtn_Click(object sender, EventArgs e)
         {
-            m_Parent.OnBlack(this);
+            m_Parent.OnBack(this);
         }
         private void LoginBtn_Click(object sender, EventArgs e)
         {
@@ -302,29 +302,29 @@ namespace v2rayN.Forms
         private void StartTimer()
         {
             // Stops and drops any earlier timer, so only one Tick handler counts down at a time.
-            if (m_VerifyTiemr != null)
+            if (m_VerifyTimer != null)
             {
-                m_VerifyTiemr.Stop();
-                m_VerifyTiemr = null;
+                m_VerifyTimer.Stop();
+                m_VerifyTimer = null;
             }
             // Ticks once a second. The label shows 59 down to 1, and the send button returns when
             // the count reaches 0, about 59 seconds after sending.
             m_SecMax = 59;
             VerifyTimer.Text = string.Format("{0}({1}s)", m_strResend, m_SecMax);
-            m_VerifyTiemr = new System.Windows.Forms.Timer();
-            m_VerifyTiemr.Interval = 1000;
-            m_VerifyTiemr.Tick += new System.EventHandler(OnTimer);
-            m_VerifyTiemr.Start();
+            m_VerifyTimer = new System.Windows.Forms.Timer();
+            m_VerifyTimer.Interval = 1000;
+            m_VerifyTimer.Tick += new System.EventHandler(OnTimer);
+            m_VerifyTimer.Start();
 
             VerifyTimer.Visible = true;
             VerifyCodeBtn.Visible = false;
         }
         private void StopTimer()
         {
-            if (m_VerifyTiemr != null)
+            if (m_VerifyTimer != null)
             {
-                m_VerifyTiemr.Stop();
-                m_VerifyTiemr = null;
+                m_VerifyTimer.Stop();
+                m_VerifyTimer = null;
             }
             VerifyTimer.Visible = false;
             VerifyCodeBtn.Visible = true;
@@ -371,7 +371,7 @@ namespace v2rayN.Forms
         {
             if (eResult == ResultType.Succeed)
             {
-                ConfigController.GetInstance().GetConfingInfo(this.OnConInfoEvent);
+                ConfigController.GetInstance().GetConfigInfo(this.OnConInfoEvent);
             }
             else
             {

@@ -262,7 +262,7 @@ namespace v2rayN.Forms
         private int m_SecMax = 59;
         private string MsgTitle = "提示";
         private string m_strResend = "重新发送";
-        private System.Windows.Forms.Timer m_VerifyTiemr = null;
+        private System.Windows.Forms.Timer m_VerifyTimer = null;
         #endregion
 
         public PanelForm m_Parent;

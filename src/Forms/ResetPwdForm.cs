@@ -32,7 +32,7 @@ namespace v2rayN.Forms
        }
         private void BackBtn_Click(object sender, EventArgs e)
         {
-            m_Parent.OnBlack(this);
+            m_Parent.OnBack(this);
         }
         protected override void OnResize(EventArgs e)
         {
@@ -143,18 +143,18 @@ namespace v2rayN.Forms
         private void StartTimer()
         {
             // Any running timer is dropped first, so two timers never decrement the same counter.
-            if(m_VerifyTiemr != null)
+            if(m_VerifyTimer != null)
             {
-                m_VerifyTiemr.Stop();
-                m_VerifyTiemr = null;
+                m_VerifyTimer.Stop();
+                m_VerifyTimer = null;
             }
             m_SecMax = 59;
             VerifyTimer.Text = string.Format("{0}({1}s)", m_strResend, m_SecMax);
 
-            m_VerifyTiemr = new Timer();
-            m_VerifyTiemr.Interval = 1000;
-            m_VerifyTiemr.Tick += new EventHandler(OnTimer);
-            m_VerifyTiemr.Start();
+            m_VerifyTimer = new Timer();
+            m_VerifyTimer.Interval = 1000;
+            m_VerifyTimer.Tick += new EventHandler(OnTimer);
+            m_VerifyTimer.Start();
 
             VerifyTimer.Visible = true;
             VerifyCodeBtn.Visible = false;
@@ -162,10 +162,10 @@ namespace v2rayN.Forms
         }
         private void StopTimer()
         {
-            if (m_VerifyTiemr != null)
+            if (m_VerifyTimer != null)
             {
-                m_VerifyTiemr.Stop();
-                m_VerifyTiemr = null;
+                m_VerifyTimer.Stop();
+                m_VerifyTimer = null;
             }
             VerifyTimer.Visible = false;
             VerifyCodeBtn.Visible = true;
@@ -220,7 +220,7 @@ namespace v2rayN.Forms
             // thread raised this callback.
             if (eResult == ResultType.Succeed)
             {
-                Controller.ConfigController.GetInstance().GetConfingInfo(OnConInfoEvent);
+                Controller.ConfigController.GetInstance().GetConfigInfo(OnConInfoEvent);
             }
             else
             {

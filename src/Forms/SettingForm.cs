@@ -66,33 +66,33 @@ namespace v2rayN.Forms
         private void BackBtn_Click(object sender, EventArgs e)
         {
             // Every tab switch shows the target form first and only then hands this form to
-            // OnBlack.
+            // OnBack.
             m_Parent.ShowForm(FormType.MainForm);
-            m_Parent.OnBlack(this);
+            m_Parent.OnBack(this);
         }
 
         private void AccountMenu_Click(object sender, EventArgs e)
         {
             m_Parent.ShowForm(FormType.AccountForm);
-            m_Parent.OnBlack(this);
+            m_Parent.OnBack(this);
         }
 
         private void ShopMenu_Click(object sender, EventArgs e)
         {
             m_Parent.ShowForm(FormType.ShopForm);
-            m_Parent.OnBlack(this);
+            m_Parent.OnBack(this);
         }
 
         private void ConnectMenu_Click(object sender, EventArgs e)
         {
             m_Parent.ShowForm(FormType.MainForm);
-            m_Parent.OnBlack(this);
+            m_Parent.OnBack(this);
         }
 
         private void DownloadMenu_Click(object sender, EventArgs e)
         {
             m_Parent.ShowForm(FormType.DownloadForm);
-            m_Parent.OnBlack(this);
+            m_Parent.OnBack(this);
         }
 
         public void FormLoad(object sender, EventArgs e)

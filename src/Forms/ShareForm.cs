@@ -43,7 +43,7 @@ namespace v2rayN.Forms
 
         private void BackBtn_Click(object sender, EventArgs e)
         {
-            m_Parent.OnBlack(this);
+            m_Parent.OnBack(this);
         }
         protected override void OnResize(System.EventArgs e)
         {

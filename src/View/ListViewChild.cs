@@ -71,7 +71,7 @@ namespace v2rayN.View
             UserInfo.GetInstance().selectindex = m_nIndex;
             UserInfo.GetInstance().selectarea = m_Item.area;
             UserInfo.GetInstance().Save();
-            m_Parent.SetUnChedk(this);
+            m_Parent.SetUnCheck(this);
 
             // 正在连接时换到新线路
             PanelForm panel = (PanelForm)m_Parent.Parent;
@@ -109,8 +109,8 @@ namespace v2rayN.View
         {
             UserInfo.GetInstance().selectarea = m_Item.area;
             UserInfo.GetInstance().Save();
-            m_Parent.SetUnChedk(this);
-            m_Parent.GoGoToList();
+            m_Parent.SetUnCheck(this);
+            m_Parent.GoToList();
         }
     }
 }

@@ -170,7 +170,7 @@ namespace v2rayN.Tests
                     window.Type(passwd, "secret1");
                     window.Type(code, m_Stand.Api.Codes[address]);
                     FailTheStepAfter(window, step, registerBtn);
-                    Assert.Null(window.Ui(() => Get<LoadDialog>(register, "bf")));
+                    Assert.Null(window.Ui(() => Get<LoadDialog>(register, "m_LoadDialog")));
 
                     // The next case on a new page, whose callbacks come after the next stop.
                     window.Click(Get<DSkinPictureBox>(register, "BackBtn"));
@@ -226,7 +226,7 @@ namespace v2rayN.Tests
                     if (step.Length > 0)
                     {
                         FailTheStepAfter(window, step, Get<DSkinButton>(reset, "ResetPwdBtn"));
-                        Assert.Null(window.Ui(() => Get<LoadDialog>(reset, "bf")));
+                        Assert.Null(window.Ui(() => Get<LoadDialog>(reset, "m_LoadDialog")));
                         window.Click(Get<DSkinPictureBox>(reset, "BackBtn"));
                         window.Click(Get<DSkinLabel>(window.WaitFor<LoginForm>(), "lbResetPwd"));
                     }

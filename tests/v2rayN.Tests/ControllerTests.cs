@@ -72,7 +72,7 @@ namespace v2rayN.Tests
         {
             VersionInfo.GetInstance().Update("1.0.0");
             VersionInfo.GetInstance().read = true;
-            Ok(StandIns.Call(e => ConfigController.GetInstance().GetConfingInfo(e)));
+            Ok(StandIns.Call(e => ConfigController.GetInstance().GetConfigInfo(e)));
 
             Assert.Equal("http://localhost/share", ConInfo.GetInstance().shareurl);
             Assert.Equal("http://localhost/", ConInfo.GetInstance().win_websiteurl);
@@ -133,7 +133,7 @@ namespace v2rayN.Tests
             try
             {
                 Assert.Equal(ResultType.Failed, StandIns.Call(e => ListController.GetInstance().GetServerList(e)).Item1);
-                Assert.Equal(ResultType.Failed, StandIns.Call(e => ConfigController.GetInstance().GetConfingInfo(e)).Item1);
+                Assert.Equal(ResultType.Failed, StandIns.Call(e => ConfigController.GetInstance().GetConfigInfo(e)).Item1);
                 Tuple<ResultType, string> result = StandIns.Call(e => UserInfoController.GetInstance().Update(e));
                 Assert.Equal(ResultType.Failed, result.Item1);
                 Assert.Equal(MessageInfo.Request_Error, result.Item2);

@@ -302,7 +302,7 @@ namespace v2rayN.Tests
         {
             Assert.Equal(ResultType.Succeed, StandIns.Call(e => UserInfoController.GetInstance().Update(e)).Item1);
             Assert.Equal(ResultType.Succeed, StandIns.Call(e => ListController.GetInstance().GetServerList(e)).Item1);
-            Assert.Equal(ResultType.Succeed, StandIns.Call(e => ConfigController.GetInstance().GetConfingInfo(e)).Item1);
+            Assert.Equal(ResultType.Succeed, StandIns.Call(e => ConfigController.GetInstance().GetConfigInfo(e)).Item1);
             System.Diagnostics.ProcessStartInfo start = new System.Diagnostics.ProcessStartInfo("mono", "\"" + Utils.GetPath(Path.GetFileName(typeof(ExitProbe).Assembly.Location)) + "\"")
             {
                 UseShellExecute = false,
