@@ -17,9 +17,9 @@ namespace v2rayN.Forms {
         protected override CreateParams CreateParams {
             get {
                 CreateParams cp = base.CreateParams;
-                // 0x02000000 is WS_EX_COMPOSITED. Windows paints the form and all its children
+                // WS_EX_COMPOSITED: Windows paints the form and all its children
                 // bottom-up in one pass, so scrolling rows do not flicker.
-                cp.ExStyle |= 0x02000000; // 双缓冲
+                cp.ExStyle |= NativeMethods.WS_EX_COMPOSITED; // 双缓冲
                 return cp;
             }
         }

@@ -25,7 +25,7 @@ namespace v2rayN.Forms
             get
             {
                 CreateParams cp = base.CreateParams;
-                cp.ExStyle |= 0x02000000;// 用 WS_EX_COMPOSITED 也可以实现双缓冲，这样父窗口双缓冲是起作用的，子控件刷新过程中，父窗口不会闪烁。但是此属性有个副作用：不但支持双缓冲，还会将子控件的绘制刷新机制改为从低级向高级的刷新，即从子控件刷新向父窗口刷新。
+                cp.ExStyle |= NativeMethods.WS_EX_COMPOSITED;// 用 WS_EX_COMPOSITED 也可以实现双缓冲，这样父窗口双缓冲是起作用的，子控件刷新过程中，父窗口不会闪烁。但是此属性有个副作用：不但支持双缓冲，还会将子控件的绘制刷新机制改为从低级向高级的刷新，即从子控件刷新向父窗口刷新。
                 return cp;
             }
         }

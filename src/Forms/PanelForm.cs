@@ -51,7 +51,7 @@ namespace v2rayN.Forms
                 CreateParams createParams = base.CreateParams;
                 // WS_EX_COMPOSITED paints this window and all its children double-buffered, which
                 // cuts flicker when docked child pages are swapped.
-                createParams.ExStyle |= 0x02000000; //WS_EX_COMPOSITED
+                createParams.ExStyle |= NativeMethods.WS_EX_COMPOSITED;
                 return createParams;
             }
         }

@@ -17,7 +17,7 @@ namespace v2rayN.Forms
                 CreateParams cp = base.CreateParams;
                 // Sets WS_EX_COMPOSITED, so Windows paints the form and all its child controls
                 // double-buffered. This reduces flicker when OnResize moves many controls at once.
-                cp.ExStyle |= 0x02000000;
+                cp.ExStyle |= NativeMethods.WS_EX_COMPOSITED;
                 return cp;
             }
         }
@@ -67,7 +67,7 @@ namespace v2rayN.Forms
                 orgY = RegisterBtn.Location.Y;
                 this.RegisterBtn.Location = new Point(orgX, orgY);
 
-                int x = 20;
+                int x = Utils.orgX;
                 int y = 165;
                 orgX = x;
                 orgY = y;

@@ -284,7 +284,7 @@ namespace v2rayN.Forms
             {
                 System.Windows.Forms.CreateParams cp = base.CreateParams;
 
-                cp.ExStyle |= 0x02000000; // WS_EX_COMPOSITED
+                cp.ExStyle |= NativeMethods.WS_EX_COMPOSITED;
                 return cp;
             }
         }

@@ -49,7 +49,7 @@ namespace v2rayN.Forms
                 int y = ResetPwdBtn.Location.Y;
                 ResetPwdBtn.Location = new Point(x, y);
 
-                int orgX = 20;
+                int orgX = Utils.orgX;
                 int orgY = 165;
 
                 x = orgX;

@@ -50,7 +50,7 @@ namespace v2rayN.Forms
                 CreateParams cp = base.CreateParams;
                 // WS_EX_COMPOSITED: the window and its children paint double-buffered, which keeps
                 // the stacked skinned controls from flickering.
-                cp.ExStyle |= 0x02000000;
+                cp.ExStyle |= NativeMethods.WS_EX_COMPOSITED;
                 return cp;
             }
         }

@@ -22,7 +22,7 @@ namespace v2rayN.Forms
                 CreateParams cp = base.CreateParams;
                 // Paints the form and its child controls in one double-buffered pass, which cuts
                 // flicker when the labels over the background image repaint.
-                cp.ExStyle |= 0x02000000; // WS_EX_COMPOSITED
+                cp.ExStyle |= NativeMethods.WS_EX_COMPOSITED;
                 return cp;
             }
         }

@@ -29,7 +29,7 @@ namespace v2rayN.Forms
             get
             {
                 CreateParams cp = base.CreateParams;
-                cp.ExStyle |= 0x02000000;    // Turn on WS_EX_COMPOSITED to reduce flicker
+                cp.ExStyle |= NativeMethods.WS_EX_COMPOSITED;    // Turn on WS_EX_COMPOSITED to reduce flicker
                 return cp;
             }
         }
