@@ -58,8 +58,7 @@ namespace v2rayN.Controller
                         SetCookie(result.Cookie);
                     }
 
-                    string strhtml = result.Html;
-                    e(this, requesttype, new UploadStringCompletedEventArgs2(strhtml, new Exception("")));
+                    e(this, requesttype, new UploadStringCompletedEventArgs2(result.Html, new Exception("")));
                 }
                 else
                 {
@@ -92,8 +91,7 @@ namespace v2rayN.Controller
                     SetCookie(result.Cookie);
                 }
 
-                string strhtml = result.Html;
-                e(this, requesttype, new UploadStringCompletedEventArgs2(strhtml, new Exception("")));
+                e(this, requesttype, new UploadStringCompletedEventArgs2(result.Html, new Exception("")));
             }
             else
             {

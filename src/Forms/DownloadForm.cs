@@ -84,46 +84,46 @@ namespace v2rayN.Forms
                 y = 10;
                 lbDownload.Location = new System.Drawing.Point(x, y);
 
-                y = (int)Utils.orgY;
+                y = Utils.orgY;
                 btnDownload1.Location = new System.Drawing.Point(0, y);
-                x = this.Width - (int)Utils.orgX - imgNext1.Width;
+                x = this.Width - Utils.orgX - imgNext1.Width;
                 // Each child is centred vertically within its row by integer division: (55 - 27) /
                 // 2 = 14 for an icon, and (55 - 24) / 2 = 15 for an arrow.
-                img1.Location = new System.Drawing.Point((int)Utils.orgX, y + (btnDownload1.Height - img1.Height) / 2);
-                lb1.Location = new System.Drawing.Point(img1.Location.X + img1.Width+ (int)Utils.orgX/2, y + (btnDownload1.Height - lb1.Height) / 2);
+                img1.Location = new System.Drawing.Point(Utils.orgX, y + (btnDownload1.Height - img1.Height) / 2);
+                lb1.Location = new System.Drawing.Point(img1.Location.X + img1.Width+ Utils.orgX/2, y + (btnDownload1.Height - lb1.Height) / 2);
                 txt1.Location = new System.Drawing.Point(x - txt1.Width, y + (btnDownload1.Height - txt1.Height) / 2);
                 imgNext1.Location = new System.Drawing.Point(x, y + (btnDownload1.Height - imgNext1.Height) / 2);
 
                 // Rows advance by button height, so a taller button pushes every later row down.
                 y += btnDownload1.Height;
                 btnDownload2.Location = new System.Drawing.Point(0, y);
-                x = this.Width - (int)Utils.orgX - imgNext2.Width;
-                img2.Location = new System.Drawing.Point((int)Utils.orgX, y + (btnDownload2.Height - img2.Height) / 2);
-                lb2.Location=new System.Drawing.Point(img2.Location.X + img2.Width + (int)Utils.orgX / 2, y + (btnDownload2.Height - lb2.Height) / 2);
+                x = this.Width - Utils.orgX - imgNext2.Width;
+                img2.Location = new System.Drawing.Point(Utils.orgX, y + (btnDownload2.Height - img2.Height) / 2);
+                lb2.Location=new System.Drawing.Point(img2.Location.X + img2.Width + Utils.orgX / 2, y + (btnDownload2.Height - lb2.Height) / 2);
                 txt2.Location = new System.Drawing.Point(x - txt2.Width, y + (btnDownload2.Height - txt2.Height) / 2);
                 imgNext2.Location = new System.Drawing.Point(x, y + (btnDownload2.Height - imgNext2.Height) / 2);
 
                 y += btnDownload2.Height;
                 btnDownload3.Location = new System.Drawing.Point(0, y);
-                x = this.Width - (int)Utils.orgX - imgNext3.Width;
-                img3.Location = new System.Drawing.Point((int)Utils.orgX, y + (btnDownload3.Height - img3.Height) / 2);
-                lb3.Location = new System.Drawing.Point(img3.Location.X + img3.Width + (int)Utils.orgX / 2, y + (btnDownload3.Height - lb3.Height) / 2);
+                x = this.Width - Utils.orgX - imgNext3.Width;
+                img3.Location = new System.Drawing.Point(Utils.orgX, y + (btnDownload3.Height - img3.Height) / 2);
+                lb3.Location = new System.Drawing.Point(img3.Location.X + img3.Width + Utils.orgX / 2, y + (btnDownload3.Height - lb3.Height) / 2);
                 txt3.Location = new System.Drawing.Point(x - txt3.Width, y + (btnDownload3.Height - txt3.Height) / 2);
                 imgNext3.Location = new System.Drawing.Point(x, y + (btnDownload3.Height - imgNext3.Height) / 2);
 
                 y += btnDownload3.Height;
                 btnDownload4.Location = new System.Drawing.Point(0, y);
-                x = this.Width - (int)Utils.orgX - imgNext4.Width;
-                img4.Location = new System.Drawing.Point((int)Utils.orgX, y + (btnDownload4.Height - img4.Height) / 2);
-                lb4.Location = new System.Drawing.Point(img4.Location.X + img4.Width + (int)Utils.orgX / 2, y + (btnDownload4.Height - lb4.Height) / 2);
+                x = this.Width - Utils.orgX - imgNext4.Width;
+                img4.Location = new System.Drawing.Point(Utils.orgX, y + (btnDownload4.Height - img4.Height) / 2);
+                lb4.Location = new System.Drawing.Point(img4.Location.X + img4.Width + Utils.orgX / 2, y + (btnDownload4.Height - lb4.Height) / 2);
                 txt4.Location = new System.Drawing.Point(x - txt4.Width, y + (btnDownload4.Height - txt4.Height) / 2);
                 imgNext4.Location = new System.Drawing.Point(x, y + (btnDownload4.Height - imgNext4.Height) / 2);
 
                 y += btnDownload4.Height;
                 btnDownload5.Location = new System.Drawing.Point(0, y);
-                x = this.Width - (int)Utils.orgX - imgNext5.Width;
-                img5.Location = new System.Drawing.Point((int)Utils.orgX, y + (btnDownload5.Height - img5.Height) / 2);
-                lb5.Location = new System.Drawing.Point(img5.Location.X + img5.Width + (int)Utils.orgX / 2, y + (btnDownload5.Height - lb5.Height) / 2);
+                x = this.Width - Utils.orgX - imgNext5.Width;
+                img5.Location = new System.Drawing.Point(Utils.orgX, y + (btnDownload5.Height - img5.Height) / 2);
+                lb5.Location = new System.Drawing.Point(img5.Location.X + img5.Width + Utils.orgX / 2, y + (btnDownload5.Height - lb5.Height) / 2);
                 txt5.Location = new System.Drawing.Point(x - txt5.Width, y + (btnDownload5.Height - txt5.Height) / 2);
                 imgNext5.Location = new System.Drawing.Point(x, y + (btnDownload5.Height - imgNext5.Height) / 2);
             }

@@ -467,7 +467,7 @@ namespace v2rayN.Forms
             {
                 // Restarts only when a main page exists and the state is not Stop. The return
                 // value is always 0.
-                if ((int)MainController.GetInstance().GetState() != (int)State.Stop)
+                if (MainController.GetInstance().GetState() != State.Stop)
                 {
                     m_MainForm.RestartServer();
                 }
