@@ -131,9 +131,9 @@ namespace v2rayN.Forms
                 vSpace = vSpace + lbDeviceNum.Height + Utils.splitHeight / 2;
 
                 // Step between the left edges of the four device buttons, spreading them across
-                // the width inside orgX margins. For a width of 400, orgX of 32 and buttons 58
-                // wide: (400 - 64 - 232) / 3 + 58 = 34 + 58 = 92. That puts the left edges at 32,
-                // 124, 216 and 308.
+                // the width inside orgX margins. For a width of 400, orgX of 20 and buttons 58
+                // wide: (400 - 40 - 232) / 3 + 58 = 42 + 58 = 100. That puts the left edges at 20,
+                // 120, 220 and 320.
                 int offset = (this.Width - 2 * Utils.orgX - 4 * btnNum1.Width) / 3 + btnNum1.Width;
                 btnNum1.Location = new Point(Utils.orgX, vSpace);
                 btnNum2.Location = new Point(btnNum1.Location.X + offset, vSpace);
